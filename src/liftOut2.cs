@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class LiftOut2 : MonoBehaviour {
+
+	void Start () {
+		GameObject.Find ("Black").GetComponent<Animation>().Play("ScaneIn");
+
+		// Once the lamp has been lit, the darkening overlay is removed here as well.
+		if(lampa.lampaLight == 1){
+			Destroy(GameObject.Find ("SvetBlackLift").transform.gameObject);
+		}
+		object[] temp1 = new object[2];
+		object[] temp2 = new object[2];
+
+		temp1[0] = LocalizationManager.instance.GetLocalizedValue("201_but1");
+		if(hall2.showStoika == 1){
+			temp2[0] = LocalizationManager.instance.GetLocalizedValue("hall2_but5");
+			temp2[1] = "StoikaOut2(5)";
+			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut4", temp2, SendMessageOptions.DontRequireReceiver);
+		}
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue("liftOut2_text1"), SendMessageOptions.DontRequireReceiver);
+		temp1[1] = "Hall2(4)";
+
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut1", temp1, SendMessageOptions.DontRequireReceiver);
+
+		GameObject.FindWithTag ("FonSound").BroadcastMessage ("Check", SendMessageOptions.DontRequireReceiver);
+	}
+}
