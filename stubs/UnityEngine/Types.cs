@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -65,7 +66,7 @@ namespace UnityEngine
 		static TextAsset LoadText (string path)
 		{
 			string dir = Path.Combine (AppContext.BaseDirectory, "Resources", Path.GetDirectoryName (path));
-			string file = Directory.Exists (dir) ? Directory.GetFiles (dir, Path.GetFileName (path) + ".*") [0] : null;
+			string file = Directory.Exists (dir) ? Directory.GetFiles (dir, Path.GetFileName (path) + ".*").FirstOrDefault () : null;
 			return file == null ? null : new TextAsset (File.ReadAllText (file)) { name = LastPart (path) };
 		}
 
