@@ -183,15 +183,14 @@ public class inventory : MonoBehaviour {
 				tempStorage1 [0] = "ic_gas";
 				tempStorage2 [0] = "ic_oil";
 
-				// Removing inside ForEach changes the list mid-iteration, which List.ForEach
-				// reports with an exception.
-				invList.ForEach (delegate(invBase item) {
+				// DelItem removes from invList, so each ForEach walks a copy of the list.
+				new List<invBase> (invList).ForEach (delegate(invBase item) {
 					if (item.invObjName == "ic_gas") {
 						tempStorage1 [1] = "" + item.invObjNum;
 						DelItem (tempStorage1);
 					}
 				});
-				invList.ForEach (delegate(invBase item) {
+				new List<invBase> (invList).ForEach (delegate(invBase item) {
 					if (item.invObjName == "ic_oil") {
 						tempStorage2 [1] = "" + item.invObjNum;
 						DelItem (tempStorage2);

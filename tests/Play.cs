@@ -77,6 +77,7 @@ public abstract class GameTest
 
 	static readonly string[] Interface = {
 		"Canvas", "Black", "Menu", "Bag", "Inventory", "inv1", "inv2", "inv3", "inv4", "inv5", "inv6", "itemGet", "choose", "unchoose",
+		"lightOnOff", "cameraFlash",
 		"Button1", "Button2", "Button3", "Button4", "Button5", "Button6", "Button7", "Button8", "Button9",
 		"TextButton1", "TextButton2", "TextButton3", "TextButton4", "TextButton5", "TextButton6", "TextButton7", "TextButton8", "TextButton9",
 		"Answ1", "Answ2", "Answ1Text", "Answ2Text", "Skip", "TextPanel", "Text", "Script"
