@@ -24,6 +24,7 @@ public abstract class GameTest
 		Environment.SetEnvironmentVariable ("PLAYERPREFS_PATH", prefsPath);
 		File.Delete (prefsPath);
 		CultureInfo.CurrentUICulture = new CultureInfo ("en-US");
+		Host.ClearScenes ();
 		Restart ();
 	}
 

@@ -225,6 +225,9 @@ namespace UnityEngine
 		/// <summary>The scene's builder: it makes the objects that the scene's scripts look up.</summary>
 		public static void Register (string scene, Action build) { Engine.builders [scene] = build; }
 
+		/// <summary>Forgets every scene's builder.</summary>
+		public static void ClearScenes () { Engine.builders.Clear (); }
+
 		/// <summary>A fresh start of the program: no objects, clock, log or load; PlayerPrefs read again from its file.</summary>
 		public static void Reset ()
 		{
