@@ -131,6 +131,7 @@ public class actChange : MonoBehaviour {
           inventory.flashLightOn = 0;
           ChapelWindow.windowWood = 0;
           KitchenChapel.potCapRemove = 0;
+          ChapelIn.womanScreamer = 0;
           Altar.crossTake = 0;
           Chulan.chulanPhoto = 0;
           Barak.showHintAltar = 0;
