@@ -10,7 +10,8 @@ public class butCarInStop : MonoBehaviour {
 
 	public GameObject gamePref;
 	/// <summary>
-	/// This is static, so it is shared by all instances and lasts across scene loads.
+	/// This is static, so it is shared by all instances and lasts across scene loads; runGame sets
+	/// it back to 0 as each engine game starts.
 	/// </summary>
 	public static int count=0;
 
@@ -49,6 +50,7 @@ public class butCarInStop : MonoBehaviour {
 	IEnumerator runGame()
 	{
 		Analytics.CustomEvent("act2StartAwayGame");
+		count=0;
 		yield return new WaitForSeconds(2);
 		// Spawns twelve rounds between 0.5 and 2 seconds apart. The screamer moves to later stages
 		// at the fifth and ninth rounds. With the 2 seconds before and 1 second after, a run lasts
