@@ -1,7 +1,6 @@
 // Act 2, the car (progress 9 to 19): CarIn(11), CarInStop(12) with the engine game and the
 // purchase check, and CarBack(15) in its act-2 band.
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -224,6 +223,23 @@ public class Act2Tests : GameTest
 		Host.Click ("Button3");
 		Host.Run (0.5);
 		Assert.Equal ("CarOut(13)", Scene);
+		NoErrors ();
+	}
+
+	[Theory]
+	[InlineData (1, true, false)]
+	[InlineData (2, false, true)]
+	[InlineData (3, true, true)]
+	public void CarBackShowsTheBrokenLightsAndOnReturnTheCrowbar (int broken, bool light, bool light2)
+	{
+		butCarBack.brokLight = broken;
+		MainScript.GamePorgress = 12;
+		Open ("CarBack(15)");
+		Assert.Equal (light, Obj ("light").GetComponent<SpriteRenderer> ().enabled);
+		Assert.Equal (light2, Obj ("light2").GetComponent<SpriteRenderer> ().enabled);
+		Assert.Null (Obj ("RainPrefab2D"));
+		Assert.True (Host.Click ("crowbar"));
+		Assert.Equal (13, MainScript.GamePorgress);
 		NoErrors ();
 	}
 }
