@@ -280,6 +280,20 @@ namespace UnityEngine
 			return true;
 		}
 
+		/// <summary>A contact the physics would report (there is none here): each object's behaviours get OnTriggerEnter2D with the other's collider.</summary>
+		public static void Trigger (string name, string other)
+		{
+			GameObject a = GameObject.Find (name), b = GameObject.Find (other);
+			foreach (var pair in new[] { new { go = a, col = b.GetComponent<Collider2D> () }, new { go = b, col = a.GetComponent<Collider2D> () } }) {
+				foreach (MonoBehaviour mb in pair.go.GetComponents<MonoBehaviour> ()) {
+					MethodInfo method = Engine.FindMethod (mb.GetType (), "OnTriggerEnter2D", true);
+					if (method != null)
+						Engine.Call (mb, method, pair.col, true);
+				}
+			}
+			Engine.EndOfFrame ();
+		}
+
 		/// <summary>Sends a message as an animation clip's event would.</summary>
 		public static void Send (string name, string message)
 		{
