@@ -87,7 +87,7 @@ namespace UnityEngine.SceneManagement
 			"Road(33)", "ChapelOut(34)", "Window(35)", "ChapelIn(36)", "Altar(37)", "Kitchen(38)", "Barak(39)", "Chulan(40)",
 			"BasementHall(41)", "Generator(42)", "Kabinet(43)", "Sklad(44)", "Janitor(45)", "BasementDoor(46)",
 			"BasementRevers(47)", "Final(48)", "RoadFinal(49)", "HospitalOut(50)", "HospitalLeft(51)", "HospitalIn(52)",
-			"TheEnd(53)", "Amelin(54)", "Menu", "ActChange", "Titles", "Intro", "BuyScreen", "Subscribe", null,
+			"TheEnd(53)", "Amelin(54)", "Menu", "ActChange", "Titles", "Intro", "BuyScreen", "Subscribe", "PoliceLadder(61)",
 			"Kitchen(62)", "Bathroom(63)", "Bedroom(64)"
 		};
 
