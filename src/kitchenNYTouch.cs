@@ -213,9 +213,8 @@ public class kitchenNYTouch : MonoBehaviour
                 GameObject.Find("paperFlip").GetComponent<AudioSource>().Play();
                 // The first click opens the newspaper and the second closes it. Each click toggles
                 // the colliders, so the pair leaves the room clickable again. The "news" collider
-                // itself is not in the toggle after kitchNews leaves 0, so it stays clickable for
-                // the closing click.
-                GameObject.Find("Script").BroadcastMessage("colSwitch", SendMessageOptions.DontRequireReceiver);
+                // itself is not in the toggle after kitchNews leaves 0, so the toggle runs after
+                // kitchNews is set and the newspaper stays clickable for the closing click.
                 if (kitchenNY.kitchNews == 0)
                 {
                     // 0 -> 1 on opening and 1 -> 2 on closing. A value of 2 triggers the raven
@@ -237,6 +236,7 @@ public class kitchenNYTouch : MonoBehaviour
                     // visits.
                     Destroy(gameObject);
                 }
+                GameObject.Find("Script").BroadcastMessage("colSwitch", SendMessageOptions.DontRequireReceiver);
             }
             else
             {
