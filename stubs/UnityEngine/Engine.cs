@@ -153,6 +153,9 @@ namespace UnityEngine
 			}
 			FlushStarts ();
 			DestroyPending ();
+			foreach (GameObject go in objects)
+				foreach (Renderer r in go.components.OfType<Renderer> ())
+					r.rendered = r.enabled && go.activeInHierarchy;
 		}
 
 		static void DestroyPending ()

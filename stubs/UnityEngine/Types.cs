@@ -234,8 +234,9 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public int sortingOrder;
-		/// <summary>No camera: an enabled renderer on an active object is visible.</summary>
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+		internal bool rendered;
+		/// <summary>As Unity: drawn in the last frame (an enabled renderer on an active object at the end of it), so one enabled since reads false.</summary>
+		public bool isVisible { get { return rendered; } }
 	}
 
 	public class SpriteRenderer : Renderer
