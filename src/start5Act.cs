@@ -110,9 +110,8 @@ public class start5Act : MonoBehaviour {
         Analytics.CustomEvent("act5LiftOpenHatch");
         stopScreamer();
         colOff();
-        // RequireReceiver means the openDoor object must have a stopCor handler or Unity logs an
-        // error.
-        GameObject.Find("openDoor").BroadcastMessage("stopCor", SendMessageOptions.RequireReceiver);
+        // No script on this scene's openDoor has stopCor, so the message must not require one.
+        GameObject.Find("openDoor").BroadcastMessage("stopCor", SendMessageOptions.DontRequireReceiver);
         GameObject.Find("knock").GetComponent<AudioSource>().Play();
         // Six camera shakes at one-second intervals, with the last wait shortened to 0.9 s so the
         // knock loop stops just before the next beat.
