@@ -278,14 +278,16 @@ public class Act3Tests : HospitalFloorRooms
 	[Fact]
 	public void OilFreesTheJammedLiftWhoseDoorsOpenToTheCabin ()
 	{
-		MainScript.GamePorgress = 21;
+		MainScript.GamePorgress = 20;
 		Open ("Lift1(21)");
 		Assert.Equal ("liftOut1: text 4", Host.Text ("Text"));
 		Assert.True (Playing ("liftJam"));
 		Assert.Contains ("brokenLift", Played ("fon"));
+		Host.Click ("openDoor");
+		Assert.Equal ("liftOut2: text 12", Host.Text ("Text"));
 		Host.Click ("liftBut");
 		Assert.Equal ("liftOut2: text 3", Host.Text ("Text"));
-		Assert.Equal (21, MainScript.GamePorgress);
+		Assert.Equal (20, MainScript.GamePorgress);
 		Assert.Empty (Host.Text ("TextButton3"));
 
 		Host.Click ("oil");

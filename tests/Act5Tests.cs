@@ -8,7 +8,7 @@ public class Act5Tests : HospitalFloorRooms
 	public Act5Tests ()
 	{
 		Room ("LiftIn(28)", new[] { "Dark", "headNoise", "scare", "scratch", "damien", "screamerDoor", "doorsClose", "doorsOpen", "scare2", "knock", "Main Camera", "bang",
-			"open", "eleStart", "eleLoop", "eleStop", "roof", "screamer", "handRight", "body", "head", "pushBut", "DeadScane", "Continue", "Exit" }, () => {
+			"open", "eleStart", "eleLoop", "eleStop", "roof", "screamer", "handRight", "body", "head", "pushBut", "eleArriv", "DarkLift", "DeadScane", "Continue", "Exit" }, () => {
 			Host.Add<start5Act> ("Script");
 			On<liftInTouch> ("B1", "A1", "A2", "A3", "butLift", "close", "openDoor", "plakat");
 			Host.Add<openDoorScreamer> ("fon");
