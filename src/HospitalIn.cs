@@ -21,9 +21,9 @@ public class HospitalIn : MonoBehaviour {
 			GameObject.Find ("lock").GetComponent<BoxCollider2D> ().enabled = true;
 			GameObject.Find ("door").GetComponent<PolygonCollider2D> ().enabled = true;
 		}
-		// At 67 the lock is already open, so it is removed outright instead of replaying its hide
-		// animation.
-		if (MainScript.GamePorgress == 67) {
+		// From 67 on the lock is already open, so it is removed outright instead of replaying its
+		// hide animation.
+		if (MainScript.GamePorgress > 66) {
 			Destroy (GameObject.Find ("lock"));
 			showBut ();
 		}
@@ -51,8 +51,8 @@ public class HospitalIn : MonoBehaviour {
 		GameObject.FindWithTag ("FonSound").BroadcastMessage ("Check", SendMessageOptions.DontRequireReceiver);
 	}
 	/// <summary>
-	/// Enables the door and adds the "Exit(22)" button; it is called from Start at progress 67 and
-	/// from WinGame, and is reached by message from the revolver branch.
+	/// Enables the door and adds the "Exit(22)" button; it is called from Start from progress 67
+	/// on and from WinGame, and is reached by message from the revolver branch.
 	/// </summary>
 	void showBut() {
 		GameObject.Find ("door").GetComponent<PolygonCollider2D> ().enabled = true;

@@ -33,7 +33,9 @@ public class LiftIn1 : MonoBehaviour
             GameObject.Find("openDoor").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Hospital/Act3/LiftIn/Pic/3f_back");
             tempStorage[1] = "Hall3(29)";
         }
-        GameObject.Find("ContrlPanel").BroadcastMessage("showBut2", tempStorage, SendMessageOptions.DontRequireReceiver);
+        // After a B1 ride (stageNum 0) there is no exit target, so no exit button is shown.
+        if (tempStorage[1] != null)
+            GameObject.Find("ContrlPanel").BroadcastMessage("showBut2", tempStorage, SendMessageOptions.DontRequireReceiver);
         GameObject.FindWithTag("FonSound").BroadcastMessage("Check", SendMessageOptions.DontRequireReceiver);
     }
 

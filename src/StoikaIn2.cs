@@ -9,7 +9,7 @@ public class StoikaIn2 : MonoBehaviour {
 	/// Static, so entered digits outlive this component; every opening and closing of the lock
 	/// resets it to empty.
 	/// </summary>
-	public static string codeTumba;
+	public static string codeTumba = string.Empty;
 
 	void Start () {
 		GameObject.Find ("Black").GetComponent<Animation> ().Play ("ScaneIn");

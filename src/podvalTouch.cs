@@ -85,7 +85,7 @@ public class podvalTouch : MonoBehaviour
                 //Destroyed Item of additional parameters
                 (GameObject.FindWithTag("inv")).BroadcastMessage("DelItem", keyName, SendMessageOptions.DontRequireReceiver);
                 //Скрытие замка
-                StartCoroutine("hideLock");
+                hideLock();
             }
             //Если персонаж показывает ключ
             else if (inventory.invObjName == "ic_keyBasement2")
