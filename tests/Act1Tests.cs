@@ -84,13 +84,11 @@ public class Act1Tests : GameTest
 		});
 	}
 
-	static string Said { get { return Host.Text ("Text"); } }
 
 	static string[] Buttons { get { return Host.VisibleTexts ().Where (t => t.StartsWith ("TextButton")).ToArray (); } }
 
 	static int Progress { get { return MainScript.GamePorgress; } }
 
-	static AudioSource Sound (string name) { return Obj (name).GetComponent<AudioSource> (); }
 
 	/// <summary>A button that leads to another room: the tap, then the half-second fade.</summary>
 	static void Walk (string button)
@@ -100,14 +98,7 @@ public class Act1Tests : GameTest
 	}
 
 	/// <summary>The skip prompt comes five seconds after a caption; the tap on the text panel goes on.</summary>
-	static void Skip ()
-	{
-		Host.Run (5);
-		Host.Click ("TextPanel");
-	}
 
-	/// <summary>Chooses an item in the inventory.</summary>
-	static void Use (string item) { Host.Click ("inv" + inventory.invList.First (i => i.invObjName == item).invObjNum); }
 
 	static void Press (string code)
 	{
@@ -173,7 +164,7 @@ public class Act1Tests : GameTest
 		Host.Click ("screpka");
 		Assert.Equal ("201: text 8", Said);
 		Assert.Equal (new[] { "ic_pin" }, Items);
-		Use ("ic_pin");
+		Select ("ic_pin");
 		Host.Click ("dver");
 		Assert.False (Obj ("dver").GetComponent<BoxCollider2D> ().enabled);
 		Host.Click ("pushGame(Clone)");
@@ -198,7 +189,7 @@ public class Act1Tests : GameTest
 		inventory.invList.Add (new invBase (1, "ic_pin"));
 		but201.screpka = 1;
 		Open ("201(1)");
-		Use ("ic_pin");
+		Select ("ic_pin");
 		Host.Click ("dver");
 		Host.Click ("backGame");
 		Assert.Null (Obj ("lockGame(Clone)"));
@@ -371,7 +362,7 @@ public class Act1Tests : GameTest
 		Assert.Equal ("203: text 5", Said);
 		Host.Click ("tarelka");
 		Assert.Equal ("203: text 12", Said);
-		Use ("ic_ring");
+		Select ("ic_ring");
 		Host.Click ("tarelka");
 		Assert.Equal (5, Progress);
 		Assert.Empty (Items);
@@ -441,7 +432,7 @@ public class Act1Tests : GameTest
 		Assert.Equal ("ladderOut2: text 1", Said);
 		Host.Click ("door");
 		Assert.Equal ("ladderOut2: text 4", Said);
-		Use ("ic_keyLadder");
+		Select ("ic_keyLadder");
 		Host.Click ("door");
 		Assert.Equal (7, Progress);
 		Assert.Empty (Items);

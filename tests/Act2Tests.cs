@@ -38,13 +38,7 @@ public class Act2Tests : GameTest
 		}
 	}
 
-	static AudioSource Sound (string name) { return Obj (name).GetComponent<AudioSource> (); }
 
-	static void Skip ()
-	{
-		Host.Run (5);
-		Assert.True (Host.Click ("TextPanel"));
-	}
 
 	[Theory]
 	[InlineData ("en_US", "dean_eng")]

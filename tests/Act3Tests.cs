@@ -92,11 +92,6 @@ public abstract class HospitalFloorRooms : GameTest
 		Host.Run (1);
 	}
 
-	protected static void Select (string item)
-	{
-		Host.Click ("inv" + inventory.invList.First (i => i.invObjName == item).invObjNum);
-		Assert.Equal (item, inventory.invObjName);
-	}
 }
 
 public class Act3Tests : HospitalFloorRooms

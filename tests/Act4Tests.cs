@@ -31,7 +31,6 @@ public class Act4Tests : GameTest
 		});
 	}
 
-	static AudioSource Sound (string name) { return Obj (name).GetComponent<AudioSource> (); }
 
 	[Theory]
 	[InlineData ("en_US", "dean_eng")]

@@ -102,7 +102,6 @@ public class Act6Tests : GameTest
 	}
 
 	/// <summary>Taps the item's slot: selects it, or drops the selection when it is the selected one.</summary>
-	static void Select (string item) { Host.Click ("inv" + inventory.invList.First (i => i.invObjName == item).invObjNum); }
 
 	static void Tap (string name, int times = 1)
 	{
@@ -127,9 +126,7 @@ public class Act6Tests : GameTest
 		}
 	}
 
-	static string Said { get { return Host.Text ("Text"); } }
 
-	static AudioSource Sound (string name) { return Obj (name).GetComponent<AudioSource> (); }
 
 	static bool Played (string name, string clip) { return Obj (name).GetComponent<Animation> ().played.Contains (clip); }
 

@@ -50,7 +50,6 @@ public abstract class NightTest : GameTest
 		});
 	}
 
-	protected static string Said { get { return Host.Text ("Text"); } }
 
 	protected static string Label (int button) { return Host.Text ("TextButton" + button); }
 
@@ -69,30 +68,24 @@ public abstract class NightTest : GameTest
 			inventory.invList.Add (new invBase (inventory.invList.Count + 1, item));
 	}
 
-	static void Slot (string item) { Tap ("inv" + inventory.invList.First (i => i.invObjName == item).invObjNum); }
 
 	/// <summary>Takes an item in hand, taps a hotspot with it, and puts it back if it is still held.</summary>
 	protected static void Use (string item, string on)
 	{
-		Slot (item);
+		Select (item);
 		Tap (on);
 		if (inventory.invObjName == item)
-			Slot (item);
+			Select (item);
 	}
 
 	/// <summary>The camera's flash and its two seconds until it can flash again.</summary>
 	protected static void Flash ()
 	{
-		Slot ("ic_camera");
+		Select ("ic_camera");
 		Host.Run (2);
 	}
 
 	/// <summary>The skip prompt comes five seconds after a line; a tap on the text panel goes on.</summary>
-	protected static void Skip ()
-	{
-		Host.Run (5);
-		Tap ("TextPanel");
-	}
 
 	protected static bool Played (string name, string clip) { return Obj (name).GetComponent<Animation> ().played.Contains (clip); }
 }

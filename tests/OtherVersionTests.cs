@@ -51,11 +51,6 @@ public class OtherVersionTests : GameTest
 	}
 
 	/// <summary>The skip prompt comes 5 s after it is asked for; a tap on the text panel sends the next step.</summary>
-	static void Skip ()
-	{
-		Host.Run (5);
-		Host.Click ("TextPanel");
-	}
 
 	[Theory]
 	[InlineData ("en_US", "uolter_eng")]

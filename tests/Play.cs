@@ -95,6 +95,20 @@ public abstract class GameTest
 
 	protected static GameObject Obj (string name) { return GameObject.Find (name); }
 
+	protected static string Said { get { return Host.Text ("Text"); } }
+
+	protected static AudioSource Sound (string name) { return Obj (name).GetComponent<AudioSource> (); }
+
+	/// <summary>Waits out the 5 s before the text panel takes a tap, then taps it for the next step.</summary>
+	protected static void Skip ()
+	{
+		Host.Run (5);
+		Assert.True (Host.Click ("TextPanel"));
+	}
+
+	/// <summary>Taps an item's inventory slot: it is chosen, or put back when it is held.</summary>
+	protected static void Select (string item) { Host.Click ("inv" + inventory.invList.First (i => i.invObjName == item).invObjNum); }
+
 	protected static string[] Items { get { return inventory.invList.Select (i => i.invObjName).ToArray (); } }
 
 	protected static void NoErrors () { Assert.Empty (Host.Errors); }

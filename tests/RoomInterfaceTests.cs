@@ -44,7 +44,6 @@ public class RoomInterfaceTests : GameTest
 		Room (scene, names, () => Host.Add<PlainRoom> ("Script").button = button);
 	}
 
-	static AudioSource Audio (string name) { return Obj (name).GetComponent<AudioSource> (); }
 
 	static string SpriteOf (string slot) { return Obj (slot).GetComponent<Image> ().sprite.name; }
 
@@ -71,8 +70,8 @@ public class RoomInterfaceTests : GameTest
 
 		Host.Click ("Button2");
 		Assert.Contains ("ScaneOut", Obj ("Black").GetComponent<Animation> ().played);
-		Assert.StartsWith ("hospital_walk_", Audio ("StepSound").clip.name);
-		Assert.True (Audio ("StepSound").isPlaying);
+		Assert.StartsWith ("hospital_walk_", Sound ("StepSound").clip.name);
+		Assert.True (Sound ("StepSound").isPlaying);
 		Host.Run (0.45);
 		Assert.Equal ("Hall1(18)", Scene);
 		Host.Run (0.1);
@@ -90,8 +89,8 @@ public class RoomInterfaceTests : GameTest
 		Open ("Hall1(18)");
 		Host.Click ("Button1");
 		Assert.Equal (text, Host.Text ("Text"));
-		Assert.Equal (doorSound, Audio ("closeDoor").isPlaying);
-		Assert.Equal (scene != "Hall1(18)", Audio ("StepSound").isPlaying);
+		Assert.Equal (doorSound, Sound ("closeDoor").isPlaying);
+		Assert.Equal (scene != "Hall1(18)", Sound ("StepSound").isPlaying);
 		Host.Run (0.6);
 		Assert.Equal (scene, Scene);
 		Assert.Equal (after, MainScript.GamePorgress);
@@ -105,7 +104,7 @@ public class RoomInterfaceTests : GameTest
 		Open ("Hall2(4)");
 		Host.Click ("door203");
 		Assert.Matches ("^move: closed [1-4]$", Host.Text ("Text"));
-		Assert.True (Audio ("closeDoor").isPlaying);
+		Assert.True (Sound ("closeDoor").isPlaying);
 		Give ("ic_key");
 		Host.Click ("inv1");
 		Host.Click ("bed");
@@ -148,14 +147,14 @@ public class RoomInterfaceTests : GameTest
 		Assert.Equal (Key ("intro_but2"), Host.Text ("Answ2Text"));
 
 		Host.Click (answer);
-		Assert.Equal (voice, Audio ("doctorVoice").clip.name);
-		Assert.True (Audio ("doctorVoice").isPlaying);
+		Assert.Equal (voice, Sound ("doctorVoice").clip.name);
+		Assert.True (Sound ("doctorVoice").isPlaying);
 		Assert.Equal (Key (reply), Host.Text ("Text"));
 		Assert.False (Obj ("Answ1").GetComponent<Button> ().enabled || Obj ("Answ2").GetComponent<Button> ().enabled);
 		Host.Run (5);
 		Host.Click ("TextPanel");
 		Assert.Equal (Key ("intro_text4"), Host.Text ("Text"));
-		Assert.False (Audio ("doctorVoice").isPlaying);
+		Assert.False (Sound ("doctorVoice").isPlaying);
 		NoErrors ();
 	}
 
@@ -275,7 +274,7 @@ public class RoomInterfaceTests : GameTest
 		Assert.Equal (1, inventory.flashLightOn);
 		Assert.Equal (0.5f, Alpha ("inv1"));
 		Assert.Equal (0.6f, Obj ("fonBlack").GetComponent<SpriteRenderer> ().color.a);
-		Assert.True (Audio ("lightOnOff").isPlaying);
+		Assert.True (Sound ("lightOnOff").isPlaying);
 		Assert.Equal (44, MainScript.GamePorgress);
 		Assert.Equal ("detective3: text 29", Host.Text ("Text"));
 		Assert.Equal ("detective3: button 3", Host.Text ("TextButton1"));
@@ -298,7 +297,7 @@ public class RoomInterfaceTests : GameTest
 		Host.Click ("inv1");
 		Assert.Equal ("hall0: text 6", Host.Text ("Text"));
 		Assert.Equal (new[] { "Flash1" }, Obj ("fonBlack").GetComponent<Animation> ().played);
-		Assert.True (Audio ("cameraFlash").isPlaying);
+		Assert.True (Sound ("cameraFlash").isPlaying);
 		Assert.Equal ("B01", Host.Text ("TextButton1"));
 		Assert.Equal ("", inventory.invObjName);
 
@@ -321,7 +320,7 @@ public class RoomInterfaceTests : GameTest
 		Open ("Generator(42)");
 		Obj ("generator").GetComponent<BoxCollider2D> ().enabled = false;
 		Host.Click ("inv1");
-		Assert.Equal (flash, Audio ("cameraFlash").isPlaying);
+		Assert.Equal (flash, Sound ("cameraFlash").isPlaying);
 		Assert.Equal (flash, Obj ("generator").GetComponent<BoxCollider2D> ().enabled);
 		Assert.Equal (text, Host.Text ("Text"));
 		if (flash)
@@ -340,9 +339,9 @@ public class RoomInterfaceTests : GameTest
 		Plain (scene);
 		MainScript.GamePorgress = progress;
 		Open (scene);
-		Assert.Equal (clip, Audio ("FonSound").clip.name);
-		Assert.Equal (volume, Audio ("FonSound").volume);
-		Assert.True (Audio ("FonSound").isPlaying);
+		Assert.Equal (clip, Sound ("FonSound").clip.name);
+		Assert.Equal (volume, Sound ("FonSound").volume);
+		Assert.True (Sound ("FonSound").isPlaying);
 		NoErrors ();
 	}
 
@@ -381,8 +380,8 @@ public class RoomInterfaceTests : GameTest
 		MainScript.GamePorgress = 45;
 		Open ("Altar(37)");
 		GameObject fon = Obj ("FonSound"), rain = Obj ("rain");
-		Assert.Equal ("act6", Audio ("FonSound").clip.name);
-		Assert.Equal (0.7f, Audio ("rain").volume);
+		Assert.Equal ("act6", Sound ("FonSound").clip.name);
+		Assert.Equal (0.7f, Sound ("rain").volume);
 
 		Host.Click ("Button2");
 		Host.Run (0.6);
@@ -390,9 +389,9 @@ public class RoomInterfaceTests : GameTest
 		Assert.False (roomsOwn);
 		Assert.Same (fon, Obj ("FonSound"));
 		Assert.Same (rain, Obj ("rain"));
-		Assert.Equal ("act6", Audio ("FonSound").clip.name);
-		Assert.Equal (0.5f, Audio ("rain").volume);
-		Assert.Equal (-0.8f, Audio ("rain").panStereo);
+		Assert.Equal ("act6", Sound ("FonSound").clip.name);
+		Assert.Equal (0.5f, Sound ("rain").volume);
+		Assert.Equal (-0.8f, Sound ("rain").panStereo);
 		Assert.Equal (0.5f, Alpha ("inv1"));
 		Assert.Equal (0.852f, Obj ("Inventory").GetComponent<RectTransform> ().anchorMin.y);
 		NoErrors ();
@@ -410,9 +409,9 @@ public class RoomInterfaceTests : GameTest
 		MainScript.GamePorgress = progress;
 		Open (scene);
 		Host.Click ("Button" + button);
-		Assert.Equal (clip != null, Audio ("StepSound").isPlaying);
+		Assert.Equal (clip != null, Sound ("StepSound").isPlaying);
 		if (clip != null)
-			Assert.StartsWith (clip, Audio ("StepSound").clip.name);
+			Assert.StartsWith (clip, Sound ("StepSound").clip.name);
 		Host.Run (0.6);
 		Assert.Equal ("Exit(22)", Scene);
 		NoErrors ();
