@@ -33,7 +33,7 @@ public class FonSound : MonoBehaviour {
 		// reload and restart of the clip already set.
 		if (SceneManager.GetActiveScene().buildIndex == 0 && GetComponent<AudioSource> ().clip.name != "menu")
 			GetComponent<AudioSource> ().clip = Resources.Load<AudioClip> ("Sounds/ambients/menu");
-		else if ((SceneManager.GetActiveScene().buildIndex > 0 && SceneManager.GetActiveScene().buildIndex < 11 || (SceneManager.GetActiveScene().buildIndex > 15 && SceneManager.GetActiveScene().buildIndex < 24) || (SceneManager.GetActiveScene().buildIndex == 17 && Podval.knockPodval != 0) || (SceneManager.GetActiveScene().buildIndex == 32)) && GetComponent<AudioSource> ().clip.name != "act1" && MainScript.GamePorgress < 59)
+		else if ((SceneManager.GetActiveScene().buildIndex > 0 && SceneManager.GetActiveScene().buildIndex < 11 || (SceneManager.GetActiveScene().buildIndex > 15 && SceneManager.GetActiveScene().buildIndex < 24 && SceneManager.GetActiveScene().buildIndex != 17) || (SceneManager.GetActiveScene().buildIndex == 17 && Podval.knockPodval != 0) || (SceneManager.GetActiveScene().buildIndex == 32)) && GetComponent<AudioSource> ().clip.name != "act1" && MainScript.GamePorgress < 59)
 			GetComponent<AudioSource> ().clip = Resources.Load<AudioClip> ("Sounds/ambients/act1");
 		else if (SceneManager.GetActiveScene().buildIndex > 11 && SceneManager.GetActiveScene().buildIndex < 16 && GetComponent<AudioSource> ().clip.name != "act2" && MainScript.GamePorgress < 36)
 			GetComponent<AudioSource> ().clip = Resources.Load<AudioClip> ("Sounds/ambients/act2");
@@ -51,7 +51,9 @@ public class FonSound : MonoBehaviour {
 			GetComponent<AudioSource> ().clip = Resources.Load<AudioClip> ("Sounds/ambients/act8");
 
         // Volume is decided separately from the clip, so a scene can keep the previous ambient
-        // clip but silenced; index 15 below 51 progress also pans to the right.
+        // clip but silenced; index 15 below 51 progress also pans to the right, every other scene
+        // plays centred.
+        GetComponent<AudioSource> ().panStereo = 0;
         if (SceneManager.GetActiveScene().buildIndex == 0 || SceneManager.GetActiveScene().buildIndex == 11 || SceneManager.GetActiveScene().buildIndex == 24 || SceneManager.GetActiveScene().buildIndex == 33 || SceneManager.GetActiveScene().buildIndex == 49 || SceneManager.GetActiveScene().buildIndex == 53 || SceneManager.GetActiveScene().buildIndex == 56 || SceneManager.GetActiveScene().buildIndex == 57 || SceneManager.GetActiveScene().buildIndex == 59)
 			GetComponent<AudioSource> ().volume = 0;
 		else if (SceneManager.GetActiveScene().buildIndex < 11 && SceneManager.GetActiveScene().buildIndex > 0)

@@ -71,6 +71,7 @@ public class actChange : MonoBehaviour {
         if(MainScript.ChooseAct == 3) {
           inventory.invList.Clear();
           MainScript.GamePorgress = 19;
+          inventory.flashLightOn = 0;
           Lift1.oil = 0;
           Reception.openLockReception = 0;
           Podval.knockPodval = 0;

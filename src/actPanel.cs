@@ -41,7 +41,7 @@ public class actPanel : MonoBehaviour {
 	}
 	void remListeners()
 	{
-		for (int i = 1; i < 9; i++)
+		for (int i = 0; i < 9; i++)
 		{
 			int x = i;
 			GameObject.Find ("Act" + x).GetComponent<Button> ().onClick.RemoveAllListeners ();

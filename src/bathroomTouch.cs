@@ -57,8 +57,10 @@ public class bathroomTouch : MonoBehaviour {
 		if (this.gameObject.name == "shtorka") {
 			if(inventory.invObjName == "" || inventory.invObjName == null){
 				// The news collider is enabled directly here. The tank is enabled too if the
-				// toilet wait already happened.
+				// toilet wait already happened. The curtain itself stays open, so its collider goes
+				// off, as on re-entry.
 				bathroom.bathNews = 1;
+				GetComponent<PolygonCollider2D>().enabled = false;
 				GameObject.Find ("fon").GetComponent<Animation> ().Play ("touchShtorka");
 				GameObject.Find ("curtain").GetComponent<AudioSource> ().Play ();
 				Destroy(GameObject.Find("cry"));

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Viewer for the open case file; a shared toggle chooses between show and hide for either picture.
+/// Viewer for the open case file; a toggle on each picture chooses between show and hide.
 /// </summary>
 public class caseFileTouch : MonoBehaviour {
 
@@ -32,8 +32,7 @@ public class caseFileTouch : MonoBehaviour {
 				{
 					GameObject.Find("fileOpen").GetComponent<Animation>().Play("hidePic1");			
 				}
-				// One flag serves both pictures, so after showing pic1 the next tap on pic2 plays
-				// hidePic2.
+				// Each picture carries its own copy of this script, so each keeps its own flag.
 				showpic = !showpic;
 			}
 		}

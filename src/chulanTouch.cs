@@ -68,11 +68,11 @@ public class chulanTouch : MonoBehaviour {
 					StartCoroutine("wait2");
 					gameObject.GetComponent<BoxCollider2D>().enabled = false;
 					GameObject.Find("fon").GetComponent<Animation>().Play("hidePhoto2");
-					// 0 becomes 1, and any other value becomes 3. A 2 left by the newspaper
-					// therefore completes the pair.
+					// 0 becomes 1, and a 2 left by the newspaper becomes 3, completing the pair. A
+					// second read of this photo changes nothing.
 					if(Chulan.chulanPhoto==0){
 						Chulan.chulanPhoto=1;
-					}else{
+					}else if(Chulan.chulanPhoto==2){
 						Chulan.chulanPhoto=3;
 					}
 					// Progress reaches 51 only once, so finalText shows a single time.
@@ -101,10 +101,10 @@ public class chulanTouch : MonoBehaviour {
 					StartCoroutine("wait2");
 					gameObject.GetComponent<BoxCollider2D>().enabled = false;
 					GameObject.Find("fon").GetComponent<Animation>().Play("hideNewspaper");
-					// This mirrors photo2: 0 becomes 2, and any other value becomes 3.
+					// This mirrors photo2: 0 becomes 2, and a 1 left by photo2 becomes 3.
 					if(Chulan.chulanPhoto==0){
 						Chulan.chulanPhoto=2;
-					}else{
+					}else if(Chulan.chulanPhoto==1){
 						Chulan.chulanPhoto=3;
 					}
 					if(Chulan.chulanPhoto==3&&MainScript.GamePorgress==50){

@@ -224,9 +224,9 @@ public class controls : MonoBehaviour
     }
     void hideButSkip()
     {
-        butSkip.GetComponent<Text>().enabled = true;
-        Textimage.GetComponent<Button>().enabled = true;
-        butSkip.GetComponent<Animation>().Play("Skip");
+        butSkip.GetComponent<Text>().enabled = false;
+        Textimage.GetComponent<Button>().enabled = false;
+        butSkip.GetComponent<Animation>().Stop("Skip");
         Textimage.GetComponent<Button>().onClick.RemoveAllListeners();
     }
 
@@ -516,6 +516,15 @@ public class controls : MonoBehaviour
         but6.GetComponent<Image>().enabled = false;
         but6.GetComponent<Button>().enabled = false;
         textbut6.GetComponent<Text>().enabled = false;
+        but7.GetComponent<Image>().enabled = false;
+        but7.GetComponent<Button>().enabled = false;
+        textbut7.GetComponent<Text>().enabled = false;
+        but8.GetComponent<Image>().enabled = false;
+        but8.GetComponent<Button>().enabled = false;
+        textbut8.GetComponent<Text>().enabled = false;
+        but9.GetComponent<Image>().enabled = false;
+        but9.GetComponent<Button>().enabled = false;
+        textbut9.GetComponent<Text>().enabled = false;
         Textimage.GetComponent<Image>().enabled = false;
         Textfield.GetComponent<Text>().enabled = false;
         GameObject.Find("Menu").GetComponent<Image>().enabled = false;

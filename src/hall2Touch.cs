@@ -38,7 +38,10 @@ public class hall2Touch : MonoBehaviour {
 				GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue("hall2_text3"), SendMessageOptions.DontRequireReceiver);
 			} else {
 				GameObject.Find ("ContrlPanel").BroadcastMessage ("bedItem", SendMessageOptions.DontRequireReceiver);
-				GameObject.Find ("ContrlPanel").BroadcastMessage ("closeDoor", 0, SendMessageOptions.DontRequireReceiver);
+				// As at door 203, the locked-door sound plays only while the door is locked.
+				if(MainScript.GamePorgress < 53) {
+					GameObject.Find ("ContrlPanel").BroadcastMessage ("closeDoor", 0, SendMessageOptions.DontRequireReceiver);
+				}
 			}
 			// The first tap on this door reveals its scene button once; the flag stays 1
 			// afterwards, so showBut runs only on that first tap.

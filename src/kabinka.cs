@@ -13,7 +13,7 @@ public class kabinka : MonoBehaviour
 {
 	/// <summary>
 	/// Static so the kabinka4 copy running hidePaxton and the holeIn copy running Screamer2 see the
-	/// same flag; it is never reset here, so it survives scene reloads.
+	/// same flag; hidePaxton clears it as it starts, so a flag left by an earlier run is not seen.
 	/// </summary>
 	static bool paxtonCome;
 	void OnMouseDown()
@@ -261,6 +261,7 @@ public class kabinka : MonoBehaviour
 	/// total.
 	/// </summary>
 	IEnumerator hidePaxton(){
+		paxtonCome = false;
 		while (elevatorScreamer.startEleScreamer == false) {
 			yield return new WaitForSeconds (1f);
 		}

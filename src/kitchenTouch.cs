@@ -140,6 +140,8 @@ public class kitchenTouch : MonoBehaviour {
 						GameObject.Find("norman").GetComponent<AudioSource>().clip = (AudioClip)Resources.Load("Detective/Act4/Kitchen/Sounds/norman_eng1",typeof(AudioClip));
 					}
 					GameObject.Find("norman").GetComponent<AudioSource>().Play();
+					// A reread starts on the first spread's page, not the last one left.
+					GameObject.Find("bookOpen").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Detective/Act4/Kitchen/Pic/dh_kitchen_open_book");
 					GameObject.Find("bookTextLeft").GetComponent<Text>().text = LocalizationManager.instance.GetLocalizedValue("detective2_text18");
 					GameObject.Find("bookTextRight").GetComponent<Text>().text = LocalizationManager.instance.GetLocalizedValue("detective2_text19");
 				}

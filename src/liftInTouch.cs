@@ -139,7 +139,7 @@ public class liftInTouch : MonoBehaviour
                     GetComponent<Animation>().Play("showBut");
 
                     // While the panel is open, butLift, openDoor and plakat are untappable. The
-                    // close handler restores openDoor (except at progress 28) and plakat.
+                    // close handler restores butLift, openDoor (except at progress 28) and plakat.
                     GetComponent<BoxCollider2D>().enabled = false;
                     GameObject.Find("openDoor").GetComponent<BoxCollider2D>().enabled = false;
                     GameObject.Find("plakat").GetComponent<BoxCollider2D>().enabled = false;
@@ -163,6 +163,7 @@ public class liftInTouch : MonoBehaviour
         else if (this.gameObject.name == "close")
         {
             GameObject.Find("butLift").GetComponent<Animation>().Play("hideBut");
+            GameObject.Find("butLift").GetComponent<BoxCollider2D>().enabled = true;
             GetComponent<PolygonCollider2D>().enabled = false;
             // At progress 28 the door stays untappable after the panel closes.
             if (MainScript.GamePorgress != 28)

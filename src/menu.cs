@@ -60,13 +60,13 @@ public class menu : MonoBehaviour {
 	void HintBut() {
 		GameObject.Find ("ok").GetComponent<AudioSource>().Play ();
 		
-		// Each press adds a new hint, yet only the last one is kept in Hint, so DestroyHint
-		// removes only the newest.
+		// Each press adds a new hint, and each hint's own tap removes that hint.
 		Hint = Instantiate (HintPref) as GameObject;
+		GameObject hint = Hint;
 
 		Hint.transform.SetParent (GameObject.Find ("Canvas").transform, false);
 
-		Hint.GetComponent<Button>().GetComponent<Button>().onClick.AddListener(() => {DestroyHint();});
+		Hint.GetComponent<Button>().GetComponent<Button>().onClick.AddListener(() => {DestroyHint(hint);});
 
 		// The font scales with screen width. At 1920 px wide it is 1920/38 = 50 in integer
 		// division.
@@ -187,8 +187,8 @@ public class menu : MonoBehaviour {
 		}	
 	}
 	
-	void DestroyHint () {
-		Destroy(Hint);
+	void DestroyHint (GameObject hint) {
+		Destroy(hint);
 	}
 
 	IEnumerator Exit () {

@@ -115,9 +115,9 @@ public class toiletTouch : MonoBehaviour {
 
 				GameObject.Find ("mirror").GetComponent<SpriteRenderer> ().enabled = false;
 
-				// Mirrors the raka branch: the spot was shown only at washup == 1, so it is hidden
-				// under the same condition.
-				if (toilet.washup == 1)
+				// The raka branch shows the spot at washup == 1, and a wash-up in the view may have
+				// raised it to 2 since, so it is hidden at either.
+				if (toilet.washup >= 1)
 				{
 					GameObject.Find ("spot").GetComponent<SpriteRenderer> ().enabled = false;
 				}

@@ -381,6 +381,8 @@ public class Act3Tests : HospitalFloorRooms
 		Assert.Equal ("liftIn: text 6", Host.Text ("Text"));
 		Host.Click ("B1");
 		Assert.Equal ("liftIn: text 2", Host.Text ("Text"));
+		Host.Click ("close");
+		Assert.True (Clickable ("butLift"));
 		Go ("Button2");
 		Assert.Equal (exit, Scene);
 		NoErrors ();

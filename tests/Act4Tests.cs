@@ -213,6 +213,9 @@ public class Act4Tests : GameTest
 		Assert.Equal (1, toilet.washup);
 		Host.Run (3);
 		Assert.Equal ("detective2: text 49", Host.Text ("Text"));
+		Host.Click ("close");
+		Host.Click ("raka");
+		Assert.True (Obj ("spot").GetComponent<SpriteRenderer> ().enabled);
 		Host.Click ("Button5");
 		Assert.Equal (2, toilet.washup);
 		Host.Run (3);
@@ -224,7 +227,7 @@ public class Act4Tests : GameTest
 		Host.Run (2);
 		Host.Click ("close");
 		Assert.Equal ("detective2: text 43", Host.Text ("Text"));
-		Assert.False (Obj ("mirror").GetComponent<SpriteRenderer> ().enabled);
+		Assert.False (Obj ("mirror").GetComponent<SpriteRenderer> ().enabled || Obj ("spot").GetComponent<SpriteRenderer> ().enabled);
 		Host.Click ("Button2");
 		Host.Run (0.5);
 		Host.Click ("Button3");

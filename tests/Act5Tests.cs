@@ -367,6 +367,7 @@ public class Act5Tests : HospitalFloorRooms
 		MainScript.GamePorgress = 35;
 		elevatorScreamer.startEleScreamer = true;
 		Open ("Tualet(20)");
+		Obj ("Loading").BroadcastMessage ("savePosition");
 		Host.Click ("kabinka4");
 		Host.Click ("holeIn");
 		Assert.True (Shown ("holeIn") && Clickable ("back2"));
@@ -380,6 +381,13 @@ public class Act5Tests : HospitalFloorRooms
 		Host.Run (60);
 		Assert.Equal (35, MainScript.GamePorgress);
 		Assert.Equal ("Tualet(20)", Scene);
+		Assert.True (Host.Click ("Continue"));
+		Host.Run (1);
+		Assert.Equal ("Tualet(20)", Scene);
+		Host.Click ("kabinka4");
+		Host.Click ("holeIn");
+		Host.Run (13);
+		Assert.Single (Host.Log, l => l == "Analytics act5ScreamerToilet");
 		NoErrors ();
 	}
 }

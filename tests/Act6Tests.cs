@@ -521,6 +521,9 @@ public class Act6Tests : GameTest
 		Read ("photo2");
 		Assert.Equal (1, Chulan.chulanPhoto);
 		Assert.Equal ("detective3: text 67", Said);
+		Read ("photo2");
+		Assert.Equal (1, Chulan.chulanPhoto);
+		Assert.Equal ("detective3: text 67", Said);
 		Read ("newspaper");
 		Assert.Equal (3, Chulan.chulanPhoto);
 		Assert.Equal (51, MainScript.GamePorgress);

@@ -112,6 +112,7 @@ public class OtherVersionTests : GameTest
 		Assert.Equal ("police3: text 4", Host.Text ("Text"));
 		Host.Click ("shtorka");
 		Assert.Equal (1, bathroom.bathNews);
+		Assert.False (Host.Click ("shtorka"));
 		Host.Click ("bachek");
 		Assert.Equal (new[] { "" }, Obj ("bedroomKey").GetComponent<Animation> ().played);
 		Assert.False (Host.Click ("tualet"));

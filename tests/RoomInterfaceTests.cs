@@ -51,7 +51,7 @@ public class RoomInterfaceTests : GameTest
 
 	static string Key (string key) { return LocalizationManager.instance.GetLocalizedValue (key); }
 
-	static int[] ShownButtons () { return Enumerable.Range (1, 6).Where (i => Obj ("Button" + i).GetComponent<Button> ().enabled).ToArray (); }
+	static int[] ShownButtons () { return Enumerable.Range (1, 9).Where (i => Obj ("Button" + i).GetComponent<Button> ().enabled).ToArray (); }
 
 	/// <summary>What a pickup does: the item goes into the list, then AddItem shows it.</summary>
 	static void Give (string item)
@@ -155,6 +155,10 @@ public class RoomInterfaceTests : GameTest
 		Host.Click ("TextPanel");
 		Assert.Equal (Key ("intro_text4"), Host.Text ("Text"));
 		Assert.False (Sound ("doctorVoice").isPlaying);
+		Obj ("ContrlPanel").BroadcastMessage ("showButSkip");
+		Host.Run (5);
+		Obj ("ContrlPanel").BroadcastMessage ("hideButSkip");
+		Assert.False (Obj ("Skip").GetComponent<Text> ().enabled || Obj ("TextPanel").GetComponent<Button> ().enabled);
 		NoErrors ();
 	}
 
@@ -167,6 +171,8 @@ public class RoomInterfaceTests : GameTest
 		Plain (scene, 1, "blur", "elevator");
 		MainScript.GamePorgress = progress;
 		Open (scene);
+		for (int i = 7; i <= 9; i++)
+			Obj ("ContrlPanel").BroadcastMessage ("Showbut", i);
 		Obj ("ContrlPanel").BroadcastMessage ("blurAll");
 		Assert.Empty (ShownButtons ());
 		Assert.False (Obj ("Menu").GetComponent<Image> ().enabled || Obj ("TextPanel").GetComponent<Image> ().enabled);
