@@ -39,15 +39,15 @@ public class BasDoorTouch : MonoBehaviour {
 					GameObject.Find ("openCard").GetComponent<AudioSource> ().Play ();
 					// The DelItem payload is the item name and its number as a string; if no card
 					// is in the list, slot 1 stays null.
-					object[] param5 = new object[2];
-					param5 [0] = "ic_cardkey";
+					object[] itemInfo = new object[2];
+					itemInfo [0] = "ic_cardkey";
 					// The last matching card wins if more than one is present.
 					inventory.invList.ForEach (delegate(invBase item) {
 						if (item.invObjName == "ic_cardkey") {
-							param5[1] = string.Empty + item.invObjNum;
+							itemInfo[1] = string.Empty + item.invObjNum;
 						}
 					});
-					GameObject.FindWithTag ("inv").BroadcastMessage ("DelItem", param5, SendMessageOptions.RequireReceiver);
+					GameObject.FindWithTag ("inv").BroadcastMessage ("DelItem", itemInfo, SendMessageOptions.RequireReceiver);
 					// Progress 58 makes BasementDoor show the Final(48) button on later visits.
 					MainScript.GamePorgress = 58;
 					GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue("hall0_text23"), SendMessageOptions.RequireReceiver);

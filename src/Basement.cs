@@ -86,36 +86,36 @@ public class Basement : MonoBehaviour
 	/// </summary>
 	void showBut ()
 	{
-		object[] obj = new object [2];
-		object[] obj2 = new object [2];
-		object[] obj3 = new object [2];
-		object[] obj4 = new object [2];
-		object[] obj5 = new object [2];
+		object[] but1 = new object [2];
+		object[] but4 = new object [2];
+		object[] but3 = new object [2];
+		object[] but6 = new object [2];
+		object[] but5 = new object [2];
 
 		if (showBasement > 0) {
-			obj [0] = "B01";
-			obj [1] = "Generator(42)";
-			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut1", obj, SendMessageOptions.DontRequireReceiver);
+			but1 [0] = "B01";
+			but1 [1] = "Generator(42)";
+			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut1", but1, SendMessageOptions.DontRequireReceiver);
 		}
 		if (showBasement > 1) {
-			obj3 [0] = "B02";
-			obj3 [1] = "Kabinet(43)";
-			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut3", obj3, SendMessageOptions.DontRequireReceiver);
+			but3 [0] = "B02";
+			but3 [1] = "Kabinet(43)";
+			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut3", but3, SendMessageOptions.DontRequireReceiver);
 		}
 		if (showBasement > 2) {
-			obj2 [0] = "B03";
-			obj2 [1] = "Sklad(44)";
-			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut4", obj2, SendMessageOptions.DontRequireReceiver);
+			but4 [0] = "B03";
+			but4 [1] = "Sklad(44)";
+			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut4", but4, SendMessageOptions.DontRequireReceiver);
 		}
 		if (showBasement > 3) {
-			obj4 [0] = "B04";
-			obj4 [1] = "Janitor(45)";
-			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut6", obj4, SendMessageOptions.DontRequireReceiver);
+			but6 [0] = "B04";
+			but6 [1] = "Janitor(45)";
+			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut6", but6, SendMessageOptions.DontRequireReceiver);
 		}
 		if (showBasement > 4) {
-			obj5 [0] = "B05";
-			obj5 [1] = "BasementDoor(46)";
-			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut5", obj5, SendMessageOptions.DontRequireReceiver);
+			but5 [0] = "B05";
+			but5 [1] = "BasementDoor(46)";
+			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut5", but5, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 

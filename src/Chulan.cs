@@ -39,8 +39,8 @@ public class Chulan : MonoBehaviour {
 			GameObject.Find ("screamer").GetComponent<Animation>().Play("ShowScreamer");
 			StartCoroutine("Death");
 		}else{
-			object[] a2 = {LocalizationManager.instance.GetLocalizedValue("but_exit"), "Barak(39)"};
-			GameObject.Find("ContrlPanel").BroadcastMessage("showBut2",a2, SendMessageOptions.DontRequireReceiver);
+			object[] but2 = {LocalizationManager.instance.GetLocalizedValue("but_exit"), "Barak(39)"};
+			GameObject.Find("ContrlPanel").BroadcastMessage("showBut2",but2, SendMessageOptions.DontRequireReceiver);
 			GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("detective3_text63"), SendMessageOptions.DontRequireReceiver);
 			GameObject.FindWithTag("FonSound").BroadcastMessage("Check", SendMessageOptions.DontRequireReceiver);
 		}
@@ -53,10 +53,10 @@ public class Chulan : MonoBehaviour {
 		if(SkipText==1){
 			GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("detective3_text64"), SendMessageOptions.DontRequireReceiver);
 		}
-		object[] a2 = {LocalizationManager.instance.GetLocalizedValue("detective3_but9"), "Tualet(20)"};
-		object[] a3 = {LocalizationManager.instance.GetLocalizedValue("detective3_but10"), "Tualet(20)"};
-		GameObject.Find("ContrlPanel").BroadcastMessage("showBut3",a2, SendMessageOptions.DontRequireReceiver);
-		GameObject.Find("ContrlPanel").BroadcastMessage("showBut4",a3, SendMessageOptions.DontRequireReceiver);
+		object[] but3 = {LocalizationManager.instance.GetLocalizedValue("detective3_but9"), "Tualet(20)"};
+		object[] but4 = {LocalizationManager.instance.GetLocalizedValue("detective3_but10"), "Tualet(20)"};
+		GameObject.Find("ContrlPanel").BroadcastMessage("showBut3",but3, SendMessageOptions.DontRequireReceiver);
+		GameObject.Find("ContrlPanel").BroadcastMessage("showBut4",but4, SendMessageOptions.DontRequireReceiver);
 		GameObject.Find("ContrlPanel").BroadcastMessage("Hidebut",2, SendMessageOptions.DontRequireReceiver);
 	}
 

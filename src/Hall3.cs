@@ -20,20 +20,20 @@ public class Hall3 : MonoBehaviour {
 		}else{
 			GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue("hall3_text2"), SendMessageOptions.DontRequireReceiver);
 		}
-		object[] pars = new object[2];
-		object[] pars2 = new object[2];
-		object[] pars3 = new object[2];
-		pars [0] = LocalizationManager.instance.GetLocalizedValue ("hall2_but4");
-		pars2 [0] = LocalizationManager.instance.GetLocalizedValue ("hall3_but1");
-		pars3 [0] = LocalizationManager.instance.GetLocalizedValue ("ladderOut2_but1");
+		object[] but1 = new object[2];
+		object[] but4 = new object[2];
+		object[] but5 = new object[2];
+		but1 [0] = LocalizationManager.instance.GetLocalizedValue ("hall2_but4");
+		but4 [0] = LocalizationManager.instance.GetLocalizedValue ("hall3_but1");
+		but5 [0] = LocalizationManager.instance.GetLocalizedValue ("ladderOut2_but1");
 		// Each button target string is paired with its localized label as a two-element array for
 		// the showBut messages.
-		pars [1] = "LiftIn1(23)";
-		pars2 [1] = "302(31)";
-		pars3 [1] = "LadderIn3(30)";
-		GameObject.Find("ContrlPanel").BroadcastMessage ("showBut1", pars, SendMessageOptions.DontRequireReceiver);
-		GameObject.Find("ContrlPanel").BroadcastMessage ("showBut4", pars2, SendMessageOptions.DontRequireReceiver);
-		GameObject.Find("ContrlPanel").BroadcastMessage ("showBut5", pars3, SendMessageOptions.DontRequireReceiver);
+		but1 [1] = "LiftIn1(23)";
+		but4 [1] = "302(31)";
+		but5 [1] = "LadderIn3(30)";
+		GameObject.Find("ContrlPanel").BroadcastMessage ("showBut1", but1, SendMessageOptions.DontRequireReceiver);
+		GameObject.Find("ContrlPanel").BroadcastMessage ("showBut4", but4, SendMessageOptions.DontRequireReceiver);
+		GameObject.Find("ContrlPanel").BroadcastMessage ("showBut5", but5, SendMessageOptions.DontRequireReceiver);
 
 		GameObject.FindWithTag ("FonSound").BroadcastMessage ("Check", SendMessageOptions.DontRequireReceiver);
 	

@@ -29,11 +29,11 @@ public class HospitalIn : MonoBehaviour {
 		}
 		// Each button payload is a two-element array: localized label first, then the target
 		// string in the form "Scene(index)".
-		object[] TempStor = new object[2];
-		object[] Temp1 = new object[2] { null, null };
+		object[] but2 = new object[2];
+		object[] but3 = new object[2] { null, null };
 
-		Temp1[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but2");
-		TempStor[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but3");
+		but3[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but2");
+		but2[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but3");
 
 		if (MainScript.GamePorgress < 66)
 			GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue("detective4_text24"), SendMessageOptions.DontRequireReceiver);
@@ -42,12 +42,12 @@ public class HospitalIn : MonoBehaviour {
 		else
 			GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue("detective4_text26"), SendMessageOptions.DontRequireReceiver);
 
-		Temp1[1] = "HospitalLeft(51)";
-		TempStor[1] = "HospitalOut(50)";
+		but3[1] = "HospitalLeft(51)";
+		but2[1] = "HospitalOut(50)";
 		// The label lines up with its target: "detective4_but3" leads to HospitalOut,
 		// "detective4_but2" to HospitalLeft.
-		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut2", TempStor, SendMessageOptions.DontRequireReceiver);
-		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut3", Temp1, SendMessageOptions.DontRequireReceiver);
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut2", but2, SendMessageOptions.DontRequireReceiver);
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut3", but3, SendMessageOptions.DontRequireReceiver);
 		GameObject.FindWithTag ("FonSound").BroadcastMessage ("Check", SendMessageOptions.DontRequireReceiver);
 	}
 	/// <summary>
@@ -56,11 +56,11 @@ public class HospitalIn : MonoBehaviour {
 	/// </summary>
 	void showBut() {
 		GameObject.Find ("door").GetComponent<PolygonCollider2D> ().enabled = true;
-		object[] TempStor = new object[2];
+		object[] but4 = new object[2];
 
-		TempStor[0] = LocalizationManager.instance.GetLocalizedValue("but_enter");
-		TempStor[1] = "Exit(22)";
-		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut4", TempStor, SendMessageOptions.DontRequireReceiver);
+		but4[0] = LocalizationManager.instance.GetLocalizedValue("but_enter");
+		but4[1] = "Exit(22)";
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut4", but4, SendMessageOptions.DontRequireReceiver);
 	}
 
 	/// <summary>
@@ -68,13 +68,13 @@ public class HospitalIn : MonoBehaviour {
 	/// gets no item number.
 	/// </summary>
 	public void WinGame () {
-		object[] tempStorage1 = new object[2];
-		tempStorage1 [ 0 ] = "ic_wire2";
+		object[] itemInfo = new object[2];
+		itemInfo [ 0 ] = "ic_wire2";
 		inventory.invList.ForEach (item => {
 		if (item.invObjName == "ic_wire2")
-			tempStorage1 [ 1 ] = "" + item.invObjNum;
+			itemInfo [ 1 ] = "" + item.invObjNum;
 		});
-		GameObject.FindWithTag ("inv").BroadcastMessage ("DelItem", tempStorage1, SendMessageOptions.DontRequireReceiver);
+		GameObject.FindWithTag ("inv").BroadcastMessage ("DelItem", itemInfo, SendMessageOptions.DontRequireReceiver);
 		// Progress is set before showBut so that a later reload of this scene restores the open
 		// door.
 		MainScript.GamePorgress = 67;

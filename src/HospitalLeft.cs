@@ -15,16 +15,16 @@ public class HospitalLeft : MonoBehaviour {
 		// A wire already taken must not reappear when the scene is loaded again.
 		if (takeWire2 > 0)
 			Destroy (GameObject.Find ("wire"));
-		object[] TempStor = new object[2];
-		object[] Temp1 = new object[2] { null, null };
+		object[] but2 = new object[2];
+		object[] but6 = new object[2] { null, null };
 
-		Temp1[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but1");
-		TempStor[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but3");
+		but6[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but1");
+		but2[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but3");
 		mainText ();
-		Temp1[1] = "HospitalIn(52)";
-		TempStor[1] = "HospitalOut(50)";
-		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut2", TempStor, SendMessageOptions.DontRequireReceiver);
-		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut6", Temp1, SendMessageOptions.DontRequireReceiver);
+		but6[1] = "HospitalIn(52)";
+		but2[1] = "HospitalOut(50)";
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut2", but2, SendMessageOptions.DontRequireReceiver);
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut6", but6, SendMessageOptions.DontRequireReceiver);
 		GameObject.FindWithTag ("FonSound").BroadcastMessage ("Check", SendMessageOptions.DontRequireReceiver);
 	}
 

@@ -18,23 +18,23 @@ public class HospitalOut : MonoBehaviour {
 			inventory.invList.Add (new invBase (inventory.invList.Count + 1, "ic_revolver"));
 			GameObject.FindWithTag ("inv").BroadcastMessage ("AddItem", inventory.invList [inventory.invList.Count - 1].invObjName, SendMessageOptions.DontRequireReceiver);
 		}
-		// The arrays b, i and p hold label and "Scene(index)" target pairs for three buttons: back
+		// The arrays but1, but4 and but5 hold label and "Scene(index)" target pairs for three buttons: back
 		// to the car, into the entrance, and to the left side.
-		object[] b = new object[2] { null, null };
-		object[] i = new object[2] { null, null };
-		object[] p = new object[2] { null, null };
+		object[] but1 = new object[2] { null, null };
+		object[] but4 = new object[2] { null, null };
+		object[] but5 = new object[2] { null, null };
 
-		b[0] = LocalizationManager.instance.GetLocalizedValue("detective1_but2");
-		i[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but1");
-		p[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but2");
+		but1[0] = LocalizationManager.instance.GetLocalizedValue("detective1_but2");
+		but4[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but1");
+		but5[0] = LocalizationManager.instance.GetLocalizedValue("detective4_but2");
 
 		GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue("detective4_text16"), SendMessageOptions.DontRequireReceiver);
-		b[1] = "CarBack(15)";
-		i[1] = "HospitalIn(52)";
-		p[1] = "HospitalLeft(51)";
-		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut1", b, SendMessageOptions.DontRequireReceiver);
-		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut4", i, SendMessageOptions.DontRequireReceiver);
-		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut5", p, SendMessageOptions.DontRequireReceiver);
+		but1[1] = "CarBack(15)";
+		but4[1] = "HospitalIn(52)";
+		but5[1] = "HospitalLeft(51)";
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut1", but1, SendMessageOptions.DontRequireReceiver);
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut4", but4, SendMessageOptions.DontRequireReceiver);
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut5", but5, SendMessageOptions.DontRequireReceiver);
 		GameObject.FindWithTag ("FonSound").BroadcastMessage ("Check", SendMessageOptions.DontRequireReceiver);
 	}
 

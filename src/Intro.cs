@@ -25,8 +25,8 @@ public class Intro : MonoBehaviour {
 	/// Handles steps 1 to 4. Any other value does nothing.
 	/// </summary>
 	void ScaneText(int SkipText) {
-		object[] t1 = new object[2];
-		object[] t2 = new object[2];
+		object[] answBut1 = new object[2];
+		object[] answBut2 = new object[2];
 
 		if (SkipText == 1) {			
 			GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue ("intro_text2")); 
@@ -44,12 +44,12 @@ public class Intro : MonoBehaviour {
 
 			GameObject.Find ("doctorVoice").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue ("intro_text3")); 
-			t1[0] = LocalizationManager.instance.GetLocalizedValue ("intro_but1");
-			t2[0] = LocalizationManager.instance.GetLocalizedValue ("intro_but2");
-			t1[1] = "1";
-			t2[1] = "1";
-			GameObject.Find ("ContrlPanel").BroadcastMessage ("showAnswBut1", t1); 
-			GameObject.Find ("ContrlPanel").BroadcastMessage ("showAnswBut2", t2); 
+			answBut1[0] = LocalizationManager.instance.GetLocalizedValue ("intro_but1");
+			answBut2[0] = LocalizationManager.instance.GetLocalizedValue ("intro_but2");
+			answBut1[1] = "1";
+			answBut2[1] = "1";
+			GameObject.Find ("ContrlPanel").BroadcastMessage ("showAnswBut1", answBut1); 
+			GameObject.Find ("ContrlPanel").BroadcastMessage ("showAnswBut2", answBut2); 
 		}
 
 		if (SkipText == 3) {			

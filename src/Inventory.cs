@@ -178,22 +178,22 @@ public class inventory : MonoBehaviour {
 			if (name == "ic_gas" || name == "ic_oil") {
 				invObjName = string.Empty;
 
-				object[] tempStorage1 = new object[2];
-				object[] tempStorage2 = new object[2];
-				tempStorage1 [0] = "ic_gas";
-				tempStorage2 [0] = "ic_oil";
+				object[] gasInfo = new object[2];
+				object[] oilInfo = new object[2];
+				gasInfo [0] = "ic_gas";
+				oilInfo [0] = "ic_oil";
 
 				// DelItem removes from invList, so each ForEach walks a copy of the list.
 				new List<invBase> (invList).ForEach (delegate(invBase item) {
 					if (item.invObjName == "ic_gas") {
-						tempStorage1 [1] = "" + item.invObjNum;
-						DelItem (tempStorage1);
+						gasInfo [1] = "" + item.invObjNum;
+						DelItem (gasInfo);
 					}
 				});
 				new List<invBase> (invList).ForEach (delegate(invBase item) {
 					if (item.invObjName == "ic_oil") {
-						tempStorage2 [1] = "" + item.invObjNum;
-						DelItem (tempStorage2);
+						oilInfo [1] = "" + item.invObjNum;
+						DelItem (oilInfo);
 					}
 				});
 

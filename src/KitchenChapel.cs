@@ -29,8 +29,8 @@ public class KitchenChapel : MonoBehaviour {
 		if(MainScript.GamePorgress > 46)
 			Destroy(GameObject.Find("povareshka"));
 		GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("detective3_text44"), SendMessageOptions.DontRequireReceiver);
-		object[] a2 = {LocalizationManager.instance.GetLocalizedValue("but_exit"), "ChapelIn(36)"};
-		GameObject.Find("ContrlPanel").BroadcastMessage("showBut2",a2, SendMessageOptions.DontRequireReceiver);
+		object[] but2 = {LocalizationManager.instance.GetLocalizedValue("but_exit"), "ChapelIn(36)"};
+		GameObject.Find("ContrlPanel").BroadcastMessage("showBut2",but2, SendMessageOptions.DontRequireReceiver);
 		GameObject.FindWithTag("FonSound").BroadcastMessage("Check", SendMessageOptions.DontRequireReceiver);
 	}
 	void colOn(){

@@ -10,9 +10,9 @@ public class Lift1 : MonoBehaviour
     void Start()
     {
         GameObject.Find("Black").GetComponent<Animation>().Play("ScaneIn");
-        object[] tempStorage = new object[2];
-        object[] tempStorage2 = new object[2];
-        object[] tempStorage3 = new object[2];
+        object[] but1 = new object[2];
+        object[] but2 = new object[2];
+        object[] but4 = new object[2];
         // Order matters here. Progress 34 lies inside the 22–66 range, so it must be tested first
         // to get its own text. Progress 21 or lower falls through to the jammed-lift sound and
         // animation.
@@ -45,15 +45,15 @@ public class Lift1 : MonoBehaviour
         {
             GameObject.Find("ContrlPanel").BroadcastMessage("Disable", SendMessageOptions.DontRequireReceiver);
         }
-        tempStorage[0] = LocalizationManager.instance.GetLocalizedValue("hall1_but3");
-        tempStorage2[0] = LocalizationManager.instance.GetLocalizedValue("ladderOut2_but4");
-        tempStorage3[0] = LocalizationManager.instance.GetLocalizedValue("hall1_but1");
-        tempStorage[1] = "Exit(22)";
-        tempStorage2[1] = "Hall1(18)";
-        tempStorage3[1] = "Reception(19)";
-        GameObject.Find("ContrlPanel").BroadcastMessage("showBut1", tempStorage, SendMessageOptions.DontRequireReceiver);
-        GameObject.Find("ContrlPanel").BroadcastMessage("showBut2", tempStorage2, SendMessageOptions.DontRequireReceiver);
-        GameObject.Find("ContrlPanel").BroadcastMessage("showBut4", tempStorage3, SendMessageOptions.DontRequireReceiver);
+        but1[0] = LocalizationManager.instance.GetLocalizedValue("hall1_but3");
+        but2[0] = LocalizationManager.instance.GetLocalizedValue("ladderOut2_but4");
+        but4[0] = LocalizationManager.instance.GetLocalizedValue("hall1_but1");
+        but1[1] = "Exit(22)";
+        but2[1] = "Hall1(18)";
+        but4[1] = "Reception(19)";
+        GameObject.Find("ContrlPanel").BroadcastMessage("showBut1", but1, SendMessageOptions.DontRequireReceiver);
+        GameObject.Find("ContrlPanel").BroadcastMessage("showBut2", but2, SendMessageOptions.DontRequireReceiver);
+        GameObject.Find("ContrlPanel").BroadcastMessage("showBut4", but4, SendMessageOptions.DontRequireReceiver);
         GameObject.FindWithTag("FonSound").BroadcastMessage("Check", SendMessageOptions.DontRequireReceiver);
     }
 

@@ -36,18 +36,18 @@ public class StartAct3 : MonoBehaviour
 
     void showBut()
     {
-        object[] tempStorage = new object[2];
-        object[] tempStorage2 = new object[2];
-        object[] tempStorage3 = new object[2];
-        tempStorage[0] = LocalizationManager.instance.GetLocalizedValue("ladder1_but1");
-        tempStorage2[0] = LocalizationManager.instance.GetLocalizedValue("ladder1_but2");
-        tempStorage3[0] = LocalizationManager.instance.GetLocalizedValue("ladderOut2_but4");
-        tempStorage[1] = "Podval(17)";
-        tempStorage2[1] = "LadderIn2(9)";
-        tempStorage3[1] = "Hall1(18)";
-        GameObject.Find("ContrlPanel").BroadcastMessage("showBut1", tempStorage, SendMessageOptions.DontRequireReceiver);
-        GameObject.Find("ContrlPanel").BroadcastMessage("showBut4", tempStorage2, SendMessageOptions.DontRequireReceiver);
-        GameObject.Find("ContrlPanel").BroadcastMessage("showBut5", tempStorage3, SendMessageOptions.DontRequireReceiver);
+        object[] but1 = new object[2];
+        object[] but4 = new object[2];
+        object[] but5 = new object[2];
+        but1[0] = LocalizationManager.instance.GetLocalizedValue("ladder1_but1");
+        but4[0] = LocalizationManager.instance.GetLocalizedValue("ladder1_but2");
+        but5[0] = LocalizationManager.instance.GetLocalizedValue("ladderOut2_but4");
+        but1[1] = "Podval(17)";
+        but4[1] = "LadderIn2(9)";
+        but5[1] = "Hall1(18)";
+        GameObject.Find("ContrlPanel").BroadcastMessage("showBut1", but1, SendMessageOptions.DontRequireReceiver);
+        GameObject.Find("ContrlPanel").BroadcastMessage("showBut4", but4, SendMessageOptions.DontRequireReceiver);
+        GameObject.Find("ContrlPanel").BroadcastMessage("showBut5", but5, SendMessageOptions.DontRequireReceiver);
     }
 
     IEnumerator startText()

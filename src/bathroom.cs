@@ -15,11 +15,11 @@ public class bathroom : MonoBehaviour {
 	public static int bedroomKey;
 	void Start () {
 		GameObject.Find("Black").GetComponent<Animation>().Play("ScaneIn"); 
-		object[] invMenuSwitch = new object[2];
-		invMenuSwitch[0] = LocalizationManager.instance.GetLocalizedValue("detective2_but6");
+		object[] but2 = new object[2];
+		but2[0] = LocalizationManager.instance.GetLocalizedValue("detective2_but6");
 		bathroomText();
-		invMenuSwitch[1] = 	"Kitchen(62)";
-		GameObject.Find("ContrlPanel").BroadcastMessage("showBut2",invMenuSwitch,SendMessageOptions.DontRequireReceiver);
+		but2[1] = 	"Kitchen(62)";
+		GameObject.Find("ContrlPanel").BroadcastMessage("showBut2",but2,SendMessageOptions.DontRequireReceiver);
 		// colSwitch flips colliders rather than setting them, so this first call enables them.
 		// Each later call flips them again.
 		colSwitch();

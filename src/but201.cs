@@ -32,12 +32,12 @@ public class but201 : MonoBehaviour
         {
             GameObject.Find("Black").GetComponent<Animation>().Play("ScaneIn");
             Destroy(GameObject.Find("screpka"));
-            object[] a = new object[2];
-            a[0] = LocalizationManager.instance.GetLocalizedValue("201_but1");
+            object[] but4 = new object[2];
+            but4[0] = LocalizationManager.instance.GetLocalizedValue("201_but1");
             GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("201_text2"), SendMessageOptions.DontRequireReceiver);
             // The second element is the scene the button leads to.
-            a[1] = "Hall2(4)";
-            GameObject.Find("ContrlPanel").BroadcastMessage("showBut4", a, SendMessageOptions.DontRequireReceiver);
+            but4[1] = "Hall2(4)";
+            GameObject.Find("ContrlPanel").BroadcastMessage("showBut4", but4, SendMessageOptions.DontRequireReceiver);
         }
 
         GameObject.FindWithTag("FonSound").BroadcastMessage("Check", SendMessageOptions.DontRequireReceiver);
@@ -46,25 +46,25 @@ public class but201 : MonoBehaviour
     public void WinGame()
     {
         Analytics.CustomEvent("act1WinMiniGame");
-        object[] tempStorage1 = new object[2];
-        tempStorage1[0] = "ic_pin";
+        object[] itemInfo = new object[2];
+        itemInfo[0] = "ic_pin";
         // Takes the count of the last "ic_pin" entry; if none exists, element 1 stays null in the
         // DelItem message.
         inventory.invList.ForEach(delegate (invBase item)
         {
             if (item.invObjName == "ic_pin")
             {
-                tempStorage1[1] = "" + item.invObjNum;
+                itemInfo[1] = "" + item.invObjNum;
             }
         });
-        GameObject.FindWithTag("inv").BroadcastMessage("DelItem", tempStorage1, SendMessageOptions.DontRequireReceiver);
+        GameObject.FindWithTag("inv").BroadcastMessage("DelItem", itemInfo, SendMessageOptions.DontRequireReceiver);
         // Setting progress to 1 makes later visits take the already-won branch in Start.
         MainScript.GamePorgress = 1;
-        object[] b = new object[2];
-        b[0] = LocalizationManager.instance.GetLocalizedValue("201_but1");
+        object[] but4 = new object[2];
+        but4[0] = LocalizationManager.instance.GetLocalizedValue("201_but1");
         GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("201_text3"), SendMessageOptions.DontRequireReceiver);
-        b[1] = "Hall2(4)";
-        GameObject.Find("ContrlPanel").BroadcastMessage("showBut4", b, SendMessageOptions.DontRequireReceiver);
+        but4[1] = "Hall2(4)";
+        GameObject.Find("ContrlPanel").BroadcastMessage("showBut4", but4, SendMessageOptions.DontRequireReceiver);
     }
 
     public void colOn()

@@ -17,10 +17,10 @@ public class but203 : MonoBehaviour {
 	// Use this for initialization
 	void Start (){
 		GameObject.Find ("Black").GetComponent<Animation> ().Play ("ScaneIn");
-		object[] _t = new object[2];
-		_t [0] = LocalizationManager.instance.GetLocalizedValue ("but_exit");
-		_t [1] = "Hall2(4)";
-		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut4", _t);
+		object[] but4 = new object[2];
+		but4 [0] = LocalizationManager.instance.GetLocalizedValue ("but_exit");
+		but4 [1] = "Hall2(4)";
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut4", but4);
 
 		// Below 4 means the plate has not been revealed yet. The reveal plays after 5 s.
 		if (MainScript.GamePorgress < 4) {			
@@ -60,10 +60,10 @@ public class but203 : MonoBehaviour {
 	}	
 
 	void lookUnderBed() {
-		object[] _t = new object[2];
-		_t [0] = LocalizationManager.instance.GetLocalizedValue ("203_but1");
-		_t [1] = "Hall2(4)";
-		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut3", _t);
+		object[] but3 = new object[2];
+		but3 [0] = LocalizationManager.instance.GetLocalizedValue ("203_but1");
+		but3 [1] = "Hall2(4)";
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut3", but3);
 	}
 
 	IEnumerator Show ()  {

@@ -80,17 +80,17 @@ public class caseTouch : MonoBehaviour {
 	}
 	IEnumerator time(){
 		yield return new WaitForSeconds (1f);
-		var a = GameObject.Find("lock").GetComponent<SpriteRenderer>();
+		var lockRenderer = GameObject.Find("lock").GetComponent<SpriteRenderer>();
 		// This subtracts the same 30 that chulanTouch adds when showing the lock. The two amounts
 		// must match or the layers drift with each open and close.
-		a.sortingOrder = a.sortingOrder-30;
-		var b = GameObject.Find("1").GetComponent<SpriteRenderer>();
-		b.sortingOrder = b.sortingOrder-30;
-		var i = GameObject.Find("2").GetComponent<SpriteRenderer>();
-		i.sortingOrder = i.sortingOrder-30;
-		var p = GameObject.Find("3").GetComponent<SpriteRenderer>();
-		p.sortingOrder = p.sortingOrder-30;
-		var x = GameObject.Find("4").GetComponent<SpriteRenderer>();
-		x.sortingOrder = x.sortingOrder-30;
+		lockRenderer.sortingOrder = lockRenderer.sortingOrder-30;
+		var wheel1 = GameObject.Find("1").GetComponent<SpriteRenderer>();
+		wheel1.sortingOrder = wheel1.sortingOrder-30;
+		var wheel2 = GameObject.Find("2").GetComponent<SpriteRenderer>();
+		wheel2.sortingOrder = wheel2.sortingOrder-30;
+		var wheel3 = GameObject.Find("3").GetComponent<SpriteRenderer>();
+		wheel3.sortingOrder = wheel3.sortingOrder-30;
+		var wheel4 = GameObject.Find("4").GetComponent<SpriteRenderer>();
+		wheel4.sortingOrder = wheel4.sortingOrder-30;
 	}
 }

@@ -130,18 +130,18 @@ public class chulanTouch : MonoBehaviour {
 					GameObject.Find("2").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Detective/Act6/Chulan/Pic/num/num"+Chulan.chulanCode2);
 					GameObject.Find("3").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Detective/Act6/Chulan/Pic/num/num"+Chulan.chulanCode3);
 					GameObject.Find("4").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Detective/Act6/Chulan/Pic/num/num"+Chulan.chulanCode4);
-					var a = GameObject.Find("lock").GetComponent<SpriteRenderer>();
+					var lockRenderer = GameObject.Find("lock").GetComponent<SpriteRenderer>();
 					// The lock and wheels are raised by 30 to draw above the blur. caseTouch.time
 					// subtracts exactly this amount.
-					a.sortingOrder = a.sortingOrder+30;
-					var b = GameObject.Find("1").GetComponent<SpriteRenderer>();
-					b.sortingOrder = b.sortingOrder+30;
-					var i = GameObject.Find("2").GetComponent<SpriteRenderer>();
-					i.sortingOrder = i.sortingOrder+30;
-					var p = GameObject.Find("3").GetComponent<SpriteRenderer>();
-					p.sortingOrder = p.sortingOrder+30;
-					var x = GameObject.Find("4").GetComponent<SpriteRenderer>();
-					x.sortingOrder = x.sortingOrder+30;
+					lockRenderer.sortingOrder = lockRenderer.sortingOrder+30;
+					var wheel1 = GameObject.Find("1").GetComponent<SpriteRenderer>();
+					wheel1.sortingOrder = wheel1.sortingOrder+30;
+					var wheel2 = GameObject.Find("2").GetComponent<SpriteRenderer>();
+					wheel2.sortingOrder = wheel2.sortingOrder+30;
+					var wheel3 = GameObject.Find("3").GetComponent<SpriteRenderer>();
+					wheel3.sortingOrder = wheel3.sortingOrder+30;
+					var wheel4 = GameObject.Find("4").GetComponent<SpriteRenderer>();
+					wheel4.sortingOrder = wheel4.sortingOrder+30;
 					GameObject.Find("case").GetComponent<Animation>().Play("showLock");
 					GameObject.FindWithTag("inv").BroadcastMessage("hide", SendMessageOptions.DontRequireReceiver);
 					GameObject.Find("ContrlPanel").BroadcastMessage("blurAll", SendMessageOptions.DontRequireReceiver);

@@ -9,19 +9,19 @@ public class LiftOut2 : MonoBehaviour {
 		if(lampa.lampaLight == 1){
 			Destroy(GameObject.Find ("SvetBlackLift").transform.gameObject);
 		}
-		object[] temp1 = new object[2];
-		object[] temp2 = new object[2];
+		object[] but1 = new object[2];
+		object[] but4 = new object[2];
 
-		temp1[0] = LocalizationManager.instance.GetLocalizedValue("201_but1");
+		but1[0] = LocalizationManager.instance.GetLocalizedValue("201_but1");
 		if(hall2.showStoika == 1){
-			temp2[0] = LocalizationManager.instance.GetLocalizedValue("hall2_but5");
-			temp2[1] = "StoikaOut2(5)";
-			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut4", temp2, SendMessageOptions.DontRequireReceiver);
+			but4[0] = LocalizationManager.instance.GetLocalizedValue("hall2_but5");
+			but4[1] = "StoikaOut2(5)";
+			GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut4", but4, SendMessageOptions.DontRequireReceiver);
 		}
 		GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue("liftOut2_text1"), SendMessageOptions.DontRequireReceiver);
-		temp1[1] = "Hall2(4)";
+		but1[1] = "Hall2(4)";
 
-		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut1", temp1, SendMessageOptions.DontRequireReceiver);
+		GameObject.Find ("ContrlPanel").BroadcastMessage ("showBut1", but1, SendMessageOptions.DontRequireReceiver);
 
 		GameObject.FindWithTag ("FonSound").BroadcastMessage ("Check", SendMessageOptions.DontRequireReceiver);
 	}

@@ -25,10 +25,10 @@ public class policeBedroom : MonoBehaviour {
 		// colSwitch flips all six colliders, so this call enables them. The lock's note overlay
 		// flips them off again.
 		colSwitch();
-		object[] invMenuSwitch = new object[2];
-		invMenuSwitch[0] = LocalizationManager.instance.GetLocalizedValue("detective2_but6");
-		invMenuSwitch[1] = 	"Kitchen(62)";
-		GameObject.Find("ContrlPanel").BroadcastMessage("showBut3",invMenuSwitch,SendMessageOptions.DontRequireReceiver);
+		object[] but3 = new object[2];
+		but3[0] = LocalizationManager.instance.GetLocalizedValue("detective2_but6");
+		but3[1] = 	"Kitchen(62)";
+		GameObject.Find("ContrlPanel").BroadcastMessage("showBut3",but3,SendMessageOptions.DontRequireReceiver);
 		GameObject.FindWithTag("FonSound").BroadcastMessage("Check", SendMessageOptions.DontRequireReceiver);
 	}
 	void colSwitch(){

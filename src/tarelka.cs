@@ -83,16 +83,16 @@ public class tarelka : MonoBehaviour {
 				GameObject.Find ("fon").GetComponent<Animation> ().Play ("HideTarelka");
 				GameObject.Find ("shuffle").GetComponent<AudioSource> ().Stop ();
 				GameObject.Find ("platePlace").GetComponent<AudioSource> ().Play ();
-				object[] _t = new object[2];
-				_t [0] = "ic_ring";
+				object[] itemInfo = new object[2];
+				itemInfo [0] = "ic_ring";
 				// If the item appears more than once, the last match's number is sent. With no
-				// match, _t[1] stays null.
+				// match, itemInfo[1] stays null.
 				inventory.invList.ForEach (delegate(invBase item) {
 					if (item.invObjName == "ic_ring") {
-						_t [1] = "" + item.invObjNum;
+						itemInfo [1] = "" + item.invObjNum;
 					}
 				});
-				GameObject.FindWithTag ("inv").BroadcastMessage ("DelItem", _t);  				
+				GameObject.FindWithTag ("inv").BroadcastMessage ("DelItem", itemInfo);  				
 				GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue ("203_text14"));
 				StartCoroutine ("soundSlide");
 			} else if (inventory.invObjName == "ic_woman_photo") {
@@ -102,14 +102,14 @@ public class tarelka : MonoBehaviour {
 				GameObject.Find ("fon").GetComponent<Animation> ().Play ("HideFoto");
 				GameObject.Find ("shuffle").GetComponent<AudioSource> ().Stop ();
 				GameObject.Find ("platePlace").GetComponent<AudioSource> ().Play ();
-				object[] _t = new object[2];
-				_t [0] = "ic_woman_photo";
+				object[] itemInfo = new object[2];
+				itemInfo [0] = "ic_woman_photo";
 				inventory.invList.ForEach (delegate(invBase item) {
 					if (item.invObjName == "ic_woman_photo") {
-						_t [1] = "" + item.invObjNum;
+						itemInfo [1] = "" + item.invObjNum;
 					}
 				});
-				GameObject.FindWithTag ("inv").BroadcastMessage ("DelItem", _t);  				
+				GameObject.FindWithTag ("inv").BroadcastMessage ("DelItem", itemInfo);  				
 				GameObject.Find ("ContrlPanel").BroadcastMessage ("changeText", LocalizationManager.instance.GetLocalizedValue ("203_text15"));
 				StartCoroutine ("soundSlide");
 			} else {
