@@ -22,8 +22,8 @@ public class Reception : MonoBehaviour {
         //Если такое уже открывали
         if (openLockReception == 1)
         {
-            (GameObject.Find("box").GetComponent<SpriteRenderer>()).enabled = true;
-            (GameObject.Find("box").GetComponent<BoxCollider2D>()).enabled = true;
+            GameObject.Find("box").GetComponent<SpriteRenderer>().enabled = true;
+            GameObject.Find("box").GetComponent<BoxCollider2D>().enabled = true;
             // When the box was opened on an earlier visit, the box is restored and the lock
             // removed, so the code isn't asked again.
             Destroy(GameObject.Find("bigLock"));
@@ -32,11 +32,11 @@ public class Reception : MonoBehaviour {
         // The showBut messages take a two-slot array: localized button text, then a target string.
         object[] tempStorage = new object[2];
         //Текст кнопки
-        tempStorage[0] = (LocalizationManager.instance).GetLocalizedValue("but_back");
+        tempStorage[0] = LocalizationManager.instance.GetLocalizedValue("but_back");
 
         //Говорим что за комната
-        if (MainScript.GamePorgress < 67){GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("reception_text1"), SendMessageOptions.DontRequireReceiver);}
-        else{GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("reception_text2"), SendMessageOptions.DontRequireReceiver);}
+        if (MainScript.GamePorgress < 67){GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("reception_text1"), SendMessageOptions.DontRequireReceiver);}
+        else{GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("reception_text2"), SendMessageOptions.DontRequireReceiver);}
 
         //На какую кнопку нажать (холл 1 этажа)
         tempStorage[1] = "Hall1(18)";
@@ -62,7 +62,7 @@ public class Reception : MonoBehaviour {
         // appears without reloading.
         object[] tempStorage = new object[2];
         //Текст кнопки
-        tempStorage[0] = (LocalizationManager.instance).GetLocalizedValue("reception_but1");
+        tempStorage[0] = LocalizationManager.instance.GetLocalizedValue("reception_but1");
 
         //Какую лесенку открываем
         tempStorage[1] = "Archive(32)";

@@ -454,7 +454,7 @@ public class controls : MonoBehaviour
     {
         // The voice clip set is picked by comparing the localized "continue" label with a fixed
         // string. Adding a language or changing that label's text changes which clip set plays.
-        if ((LocalizationManager.instance.GetLocalizedValue("continue") == "Продолжить"))
+        if (LocalizationManager.instance.GetLocalizedValue("continue") == "Продолжить")
             GameObject.Find("doctorVoice").GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("Hospital/Act1/201/Sounds/doctor2");
         else
             GameObject.Find("doctorVoice").GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("Hospital/Act1/201/Sounds/doc_eng2");
@@ -471,7 +471,7 @@ public class controls : MonoBehaviour
     }
     void pushAnswBut2(int answ)
     {
-        if ((LocalizationManager.instance.GetLocalizedValue("continue") == "Продолжить"))
+        if (LocalizationManager.instance.GetLocalizedValue("continue") == "Продолжить")
             GameObject.Find("doctorVoice").GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("Hospital/Act1/201/Sounds/doctor3");
         else
             GameObject.Find("doctorVoice").GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("Hospital/Act1/201/Sounds/doc_eng3");

@@ -31,15 +31,15 @@ public class lockRecBut : MonoBehaviour {
             //Открыть коробку
             GameObject.Find("openBox").GetComponent<AudioSource>().Play();
 
-            (GameObject.Find("box").GetComponent<SpriteRenderer>()).enabled = true;
+            GameObject.Find("box").GetComponent<SpriteRenderer>().enabled = true;
 
-            (GameObject.Find("box").GetComponent<BoxCollider2D>()).enabled = true;
+            GameObject.Find("box").GetComponent<BoxCollider2D>().enabled = true;
 
-            (GameObject.Find("door").GetComponent<BoxCollider2D>()).enabled = true;
+            GameObject.Find("door").GetComponent<BoxCollider2D>().enabled = true;
 
             //Комментарий от замка
-            if (MainScript.GamePorgress < 67){GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("reception_text3"), SendMessageOptions.DontRequireReceiver);}
-            else{GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("reception_text4"), SendMessageOptions.DontRequireReceiver);}
+            if (MainScript.GamePorgress < 67){GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("reception_text3"), SendMessageOptions.DontRequireReceiver);}
+            else{GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("reception_text4"), SendMessageOptions.DontRequireReceiver);}
 
             //Блюр
             GameObject.Find("ContrlPanel").BroadcastMessage("blurOff", SendMessageOptions.DontRequireReceiver);

@@ -61,7 +61,7 @@ public class menu : MonoBehaviour {
 		GameObject.Find ("ok").GetComponent<AudioSource>().Play ();
 		
 		// Each press adds a new hint, and each hint's own tap removes that hint.
-		Hint = Instantiate (HintPref) as GameObject;
+		Hint = Instantiate (HintPref);
 		GameObject hint = Hint;
 
 		Hint.transform.SetParent (GameObject.Find ("Canvas").transform, false);

@@ -24,7 +24,7 @@ public class podvalTouch : MonoBehaviour
                 GameObject.Find("knock").GetComponent<AudioSource>().Play();
 
                 //Соощения персонажа
-                GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("ladder0_text5"), SendMessageOptions.DontRequireReceiver);
+                GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("ladder0_text5"), SendMessageOptions.DontRequireReceiver);
 
                 //Если это первый раз
                 if (Podval.knockPodval == 0)
@@ -57,12 +57,12 @@ public class podvalTouch : MonoBehaviour
                     // rattles.
                     GameObject.Find("Sounds/lock").GetComponent<AudioSource>().Play();
                     //Message
-                    GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("ladder0_text6"), SendMessageOptions.DontRequireReceiver);
+                    GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("ladder0_text6"), SendMessageOptions.DontRequireReceiver);
                 }
                 else
                 {
                     // After both locks are off, the click only produces a remark.
-                    GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("ladder0_text7"), SendMessageOptions.DontRequireReceiver);
+                    GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("ladder0_text7"), SendMessageOptions.DontRequireReceiver);
                 }
             }
             //Если персонаж показывает ключ
@@ -83,7 +83,7 @@ public class podvalTouch : MonoBehaviour
                         keyName[1] = string.Empty + item.invObjNum;
                 });
                 //Destroyed Item of additional parameters
-                (GameObject.FindWithTag("inv")).BroadcastMessage("DelItem", keyName, SendMessageOptions.DontRequireReceiver);
+                GameObject.FindWithTag("inv").BroadcastMessage("DelItem", keyName, SendMessageOptions.DontRequireReceiver);
                 //Скрытие замка
                 hideLock();
             }
@@ -104,7 +104,7 @@ public class podvalTouch : MonoBehaviour
                         keyName[1] = string.Empty + item.invObjNum;
                 });
                 //Destroyed Item of additional parameters
-                (GameObject.FindWithTag("inv")).BroadcastMessage("DelItem", keyName, SendMessageOptions.DontRequireReceiver);
+                GameObject.FindWithTag("inv").BroadcastMessage("DelItem", keyName, SendMessageOptions.DontRequireReceiver);
                 //Скрытие замка
                 hideLock();
             }
@@ -128,7 +128,7 @@ public class podvalTouch : MonoBehaviour
         GameObject.Find("slam").GetComponent<AudioSource>().Play();
 
         //Give Message
-        GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("ladder0_text8"), SendMessageOptions.DontRequireReceiver);
+        GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("ladder0_text8"), SendMessageOptions.DontRequireReceiver);
     }
 
     //Осташиваем замки
@@ -143,7 +143,7 @@ public class podvalTouch : MonoBehaviour
         if (Podval.lockPodval == 1)
         {
             // The first opened lock only comments; the door stays shut until the second.
-            GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("ladder0_text9"), SendMessageOptions.DontRequireReceiver);
+            GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("ladder0_text9"), SendMessageOptions.DontRequireReceiver);
 
             // The lock objects are found by name, so "lock1" and "lock2" must exist in the scene.
             GameObject.Find("lock1").GetComponent<Animation>().Play("hideLock");

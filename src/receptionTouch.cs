@@ -25,7 +25,7 @@ public class receptionTouch : MonoBehaviour
                 if (MainScript.GamePorgress < 33)
                 {
                     //Комментарий
-                    GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("reception_text5"), SendMessageOptions.DontRequireReceiver);
+                    GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("reception_text5"), SendMessageOptions.DontRequireReceiver);
                     //Закрываем
                     GameObject.Find("ContrlPanel").BroadcastMessage("closeDoor", 0, SendMessageOptions.DontRequireReceiver);
                 }
@@ -53,7 +53,7 @@ public class receptionTouch : MonoBehaviour
                         keyName[1] = string.Empty + item.invObjNum;
                 });
                 //Destroyed Item of additional parameters
-                (GameObject.FindWithTag("inv")).BroadcastMessage("DelItem", keyName, SendMessageOptions.DontRequireReceiver);
+                GameObject.FindWithTag("inv").BroadcastMessage("DelItem", keyName, SendMessageOptions.DontRequireReceiver);
                 //Переход состояния
                 MainScript.GamePorgress = 33;
 
@@ -64,7 +64,7 @@ public class receptionTouch : MonoBehaviour
                 GameObject.Find("Script").BroadcastMessage("showBut", SendMessageOptions.DontRequireReceiver);
 
                 //Коммент
-                GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("reception_text6"), SendMessageOptions.DontRequireReceiver);
+                GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("reception_text6"), SendMessageOptions.DontRequireReceiver);
             }
             else
             {
@@ -86,7 +86,7 @@ public class receptionTouch : MonoBehaviour
             if (inventory.invObjName == string.Empty || inventory.invObjName == null)
             {
                 //Прелоадер инвентаря
-                (GameObject.FindWithTag("inv")).BroadcastMessage("hide", SendMessageOptions.DontRequireReceiver);
+                GameObject.FindWithTag("inv").BroadcastMessage("hide", SendMessageOptions.DontRequireReceiver);
 
                 //Блюр
                 GameObject.Find("ContrlPanel").BroadcastMessage("blurAll", SendMessageOptions.DontRequireReceiver);
@@ -99,10 +99,10 @@ public class receptionTouch : MonoBehaviour
                 GetComponent<Animation>().Play("showFile1");
 
                 //Проги
-                GameObject.Find("file1Text").GetComponent<Text>().text = (LocalizationManager.instance).GetLocalizedValue("reception_text7");
+                GameObject.Find("file1Text").GetComponent<Text>().text = LocalizationManager.instance.GetLocalizedValue("reception_text7");
 
                 //Выключить кликабельность двери и бэкграунда
-                (GameObject.Find("door").GetComponent<BoxCollider2D>()).enabled = false;
+                GameObject.Find("door").GetComponent<BoxCollider2D>().enabled = false;
 
                 // The door collider is turned back on only when file2 is clicked.
                 GetComponent<BoxCollider2D>().enabled = false;
@@ -126,7 +126,7 @@ public class receptionTouch : MonoBehaviour
                 StartCoroutine("changeBlur");
 
                 //Текст
-                GameObject.Find("file2Text").GetComponent<Text>().text = (LocalizationManager.instance).GetLocalizedValue("reception_text8");
+                GameObject.Find("file2Text").GetComponent<Text>().text = LocalizationManager.instance.GetLocalizedValue("reception_text8");
 
                 //Шмыг бумагой
                 GameObject.Find("paperFlip").GetComponent<AudioSource>().Play();
@@ -144,7 +144,7 @@ public class receptionTouch : MonoBehaviour
             if (inventory.invObjName == string.Empty || inventory.invObjName == null)
             {
                 //Включить кликабельность двери
-                (GameObject.Find("door").GetComponent<BoxCollider2D>()).enabled = true;
+                GameObject.Find("door").GetComponent<BoxCollider2D>().enabled = true;
 
                 //Анимация
                 GameObject.Find("box").GetComponent<Animation>().Play("hideFile2");
@@ -154,8 +154,8 @@ public class receptionTouch : MonoBehaviour
 
                 // Progress 67 is the threshold for switching the remark set, the same split used
                 // in Reception and lockRecBut.
-                if (MainScript.GamePorgress < 67){GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("reception_text9"), SendMessageOptions.DontRequireReceiver);}
-                else{GameObject.Find("ContrlPanel").BroadcastMessage("changeText", (LocalizationManager.instance).GetLocalizedValue("reception_text10"), SendMessageOptions.DontRequireReceiver);}
+                if (MainScript.GamePorgress < 67){GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("reception_text9"), SendMessageOptions.DontRequireReceiver);}
+                else{GameObject.Find("ContrlPanel").BroadcastMessage("changeText", LocalizationManager.instance.GetLocalizedValue("reception_text10"), SendMessageOptions.DontRequireReceiver);}
 
                 // This closes the blur that the box click started.
                 GameObject.Find("ContrlPanel").BroadcastMessage("blurOff", SendMessageOptions.DontRequireReceiver);
@@ -176,13 +176,13 @@ public class receptionTouch : MonoBehaviour
                 GameObject.Find("bigLock").GetComponent<Animation>().Play("ShowLock");
 
                 //Прелоадер инвентаря
-                (GameObject.FindWithTag("inv")).BroadcastMessage("hide", SendMessageOptions.DontRequireReceiver);
+                GameObject.FindWithTag("inv").BroadcastMessage("hide", SendMessageOptions.DontRequireReceiver);
 
                 //Блюр
                 GameObject.Find("ContrlPanel").BroadcastMessage("blurAll", SendMessageOptions.DontRequireReceiver);
 
                 //Выключить кликабельность двери
-                (GameObject.Find("door").GetComponent<BoxCollider2D>()).enabled = false;
+                GameObject.Find("door").GetComponent<BoxCollider2D>().enabled = false;
 
                 //Ставим код замка как пустой
                 Reception.lockRecCode = string.Empty;
@@ -201,7 +201,7 @@ public class receptionTouch : MonoBehaviour
             GameObject.Find("bigLock").GetComponent<Animation>().Play("HideLock");
 
             //Включить кликабельность двери
-            (GameObject.Find("door").GetComponent<BoxCollider2D>()).enabled = true;
+            GameObject.Find("door").GetComponent<BoxCollider2D>().enabled = true;
             //Выключить блюр
             GameObject.Find("ContrlPanel").BroadcastMessage("blurOff", SendMessageOptions.DontRequireReceiver);
 

@@ -74,7 +74,7 @@ public class skladTouch : MonoBehaviour {
 			{
 				// sortingOrder 30 doubles as the "can is shown close up" state. The first click
 				// presents the can, the second click takes it.
-				if ((GetComponent<SpriteRenderer>().sortingOrder != 30))
+				if (GetComponent<SpriteRenderer>().sortingOrder != 30)
 				{
 					// wait3 re-enables this collider after 1 second. This gives the show animation
 					// time to play before a second click can take the can.
@@ -282,7 +282,7 @@ public class skladTouch : MonoBehaviour {
 			{
 				// The document uses the same sortingOrder toggle as the can. Here the second click
 				// hides it again, back to order 11, instead of taking it.
-				if ((GetComponent<SpriteRenderer>().sortingOrder != 30))
+				if (GetComponent<SpriteRenderer>().sortingOrder != 30)
 				{
 					StartCoroutine("wait3");
 					GameObject.Find("safe").GetComponent<Animation>().Play("showFile");

@@ -108,7 +108,7 @@ public class toiletTouch : MonoBehaviour {
 
 		else if (gameObject.name == "close")
 		{
-			if ((inventory.invObjName =="" || inventory.invObjName == null))
+			if (inventory.invObjName =="" || inventory.invObjName == null)
 			{
 				GameObject.Find ("Script").BroadcastMessage("bathroomText", SendMessageOptions.DontRequireReceiver);
 				GameObject.Find ("Script").BroadcastMessage("colOn", SendMessageOptions.DontRequireReceiver);
