@@ -89,7 +89,6 @@ public class inventory : MonoBehaviour {
 	/// tempStorage is {name, slot}; slot is 1-based, hence the -1 list index.
 	/// </summary>
 	void DelItem (object[] tempStorage) {
-		string invName = tempStorage [0].ToString();
 		int invNum = int.Parse(tempStorage [1].ToString());
 		Debug.Log ("delItem: " + invList[invNum - 1].invObjName);
 

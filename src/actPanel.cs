@@ -43,8 +43,7 @@ public class actPanel : MonoBehaviour {
 	{
 		for (int i = 0; i < 9; i++)
 		{
-			int x = i;
-			GameObject.Find ("Act" + x).GetComponent<Button> ().onClick.RemoveAllListeners ();
+			GameObject.Find ("Act" + i).GetComponent<Button> ().onClick.RemoveAllListeners ();
 		}
 		GameObject.Find ("back").GetComponent<Button> ().onClick.RemoveAllListeners ();
 	}

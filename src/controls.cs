@@ -186,10 +186,9 @@ public class controls : MonoBehaviour
     void showAnswBut1(object[] tempStorage)
     {
         string type = tempStorage[0].ToString();
-        string levelText = tempStorage[1].ToString();
         // The second element must be an integer string, or int.Parse throws before the button is
         // shown. The parsed value is only passed on to the handler.
-        int answ = int.Parse(levelText);
+        int answ = int.Parse(tempStorage[1].ToString());
         Answbut1.GetComponent<Image>().enabled = true;
         Answbut1.GetComponent<Button>().enabled = true;
         Answtextbut1.GetComponent<Text>().enabled = true;
@@ -200,8 +199,7 @@ public class controls : MonoBehaviour
     void showAnswBut2(object[] tempStorage)
     {
         string type = tempStorage[0].ToString();
-        string levelText = tempStorage[1].ToString();
-        int answ = int.Parse(levelText);
+        int answ = int.Parse(tempStorage[1].ToString());
         Answbut2.GetComponent<Image>().enabled = true;
         Answbut2.GetComponent<Button>().enabled = true;
         Answtextbut2.GetComponent<Text>().enabled = true;
