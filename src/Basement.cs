@@ -14,8 +14,7 @@ using SimpleJSON;
 public class Basement : MonoBehaviour
 {
 	/// <summary>
-	/// Static, so it lasts across scene loads and counts how many flash stories have been seen;
-	/// showStory is the only method shown that raises it.
+	/// Static, so it lasts across scene loads and counts how many flash stories have been seen.
 	/// </summary>
 	public static int showBasement;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Scene controller for the outer reception counter. The class name differs from the file name.
+/// Scene controller for the outer reception counter.
 /// </summary>
 public class StoikaOut2 : MonoBehaviour {
 

@@ -97,9 +97,6 @@ public class Act1Tests : GameTest
 		Host.Run (0.55);
 	}
 
-	/// <summary>The skip prompt comes five seconds after a caption; the tap on the text panel goes on.</summary>
-
-
 	static void Press (string code)
 	{
 		foreach (char key in code)

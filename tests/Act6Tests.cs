@@ -101,8 +101,6 @@ public class Act6Tests : GameTest
 			inventory.invList.Add (new invBase (inventory.invList.Count + 1, item));
 	}
 
-	/// <summary>Taps the item's slot: selects it, or drops the selection when it is the selected one.</summary>
-
 	static void Tap (string name, int times = 1)
 	{
 		for (int i = 0; i < times; i++)

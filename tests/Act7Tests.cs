@@ -85,8 +85,6 @@ public abstract class NightTest : GameTest
 		Host.Run (2);
 	}
 
-	/// <summary>The skip prompt comes five seconds after a line; a tap on the text panel goes on.</summary>
-
 	protected static bool Played (string name, string clip) { return Obj (name).GetComponent<Animation> ().played.Contains (clip); }
 }
 
@@ -143,7 +141,7 @@ public class Act7Tests : NightTest
 		Night ("BasementRevers(47)", "Main_Camera headNoise scream words", () => Host.Add<BasementRevers> ("Script"));
 	}
 
-	/// <summary>The gas/oil merge of the inventory (issue 6) by its result: ic_oilgas in place of the two.</summary>
+	/// <summary>The gas/oil merge of the inventory by its result: ic_oilgas in place of the two.</summary>
 	static void Merge ()
 	{
 		inventory.invList.RemoveAll (i => i.invObjName == "ic_gas" || i.invObjName == "ic_oil");

@@ -1,4 +1,4 @@
-// Issue 4: the act card and the start of each act (actChange in the ActChange scene).
+// The act card and the start of each act (actChange in the ActChange scene).
 using System;
 using System.Linq;
 using UnityEngine;

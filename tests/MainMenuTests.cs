@@ -1,4 +1,4 @@
-// Issue 3: the main menu (MainScript, LocalizationManager, actPanel) through the example's Main scene.
+// The main menu (MainScript, LocalizationManager, actPanel) through the example's Main scene.
 using System;
 using System.Globalization;
 using System.IO;

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 5: the pause menu (Menu scene), save and load (load on Loading), the death screen and the hints.</summary>
+/// <summary>The pause menu (Menu scene), save and load (load on Loading), the death screen and the hints.</summary>
 public class MenuTests : GameTest
 {
 	public MenuTests ()

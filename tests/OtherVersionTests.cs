@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 15: the screens from another version (the New-Year police episode, subscribe, rateScreen).
+/// The screens from another version (the New-Year police episode, subscribe, rateScreen).
 /// Nothing in this version loads their scenes: each test loads one by name, as the engine would.
 /// </summary>
 public class OtherVersionTests : GameTest
@@ -49,8 +49,6 @@ public class OtherVersionTests : GameTest
 				c.enabled = false;
 		}
 	}
-
-	/// <summary>The skip prompt comes 5 s after it is asked for; a tap on the text panel sends the next step.</summary>
 
 	[Theory]
 	[InlineData ("en_US", "uolter_eng")]

@@ -1,4 +1,4 @@
-// Issue 6: the interface every room shares (controls, inventory), the ambient sound, the steps and the rain,
+// The interface every room shares (controls, inventory), the ambient sound, the steps and the rain,
 // played in a few room scenes with their own room scripts, or with a minimal one where only the scene matters.
 using System.Linq;
 using UnityEngine;

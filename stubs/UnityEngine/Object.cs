@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): objects, components, behaviours, transforms,
-// Find, Destroy with Unity's "fake null", Instantiate and BroadcastMessage, as DESIGN.md describes.
+// Find, Destroy with Unity's "fake null", Instantiate and BroadcastMessage.
 using System;
 using System.Collections;
 using System.Collections.Generic;
