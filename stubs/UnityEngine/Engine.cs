@@ -47,7 +47,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a script's method; an exception is logged and play goes on, as in Unity.</summary>
-		internal static object Call (MonoBehaviour target, MethodInfo method, object value, bool hasValue)
+		internal static object Call (MonoBehaviour target, MethodInfo method, object value)
 		{
 			try {
 				object[] args = method.GetParameters ().Length == 1 ? new[] { value } : new object[0];
@@ -69,7 +69,7 @@ namespace UnityEngine
 		{
 			MethodInfo method = FindMethod (target.GetType (), methodName, false);
 			if (method != null)
-				Call (target, method, null, false);
+				Call (target, method, null);
 		}
 
 		/// <summary>Awake now, or after the whole scene when it is being built; Start comes before the next frame.</summary>
@@ -223,7 +223,6 @@ namespace UnityEngine
 		public static IReadOnlyList<string> Log { get { return Engine.log; } }
 		public static IReadOnlyList<string> Errors { get { return Engine.errors; } }
 		public static bool QuitRequested { get { return Engine.quit; } }
-		public static double Time { get { return Engine.time; } }
 
 		/// <summary>The scene's builder: it makes the objects that the scene's scripts look up.</summary>
 		public static void Register (string scene, Action build) { Engine.builders [scene] = build; }
@@ -294,7 +293,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour mb in pair.go.GetComponents<MonoBehaviour> ()) {
 					MethodInfo method = Engine.FindMethod (mb.GetType (), "OnTriggerEnter2D", true);
 					if (method != null)
-						Engine.Call (mb, method, pair.col, true);
+						Engine.Call (mb, method, pair.col);
 				}
 			}
 			Engine.EndOfFrame ();

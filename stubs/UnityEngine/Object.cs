@@ -74,7 +74,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
 		public T GetComponent<T> () { return owner.GetComponent<T> (); }
 
@@ -131,7 +130,7 @@ namespace UnityEngine
 				Engine.LogError ("Coroutine '" + methodName + "' couldn't be started because the the game object '" + name + "' is inactive!");
 				return null;
 			}
-			object result = Engine.Call (this, method, value, hasValue);
+			object result = Engine.Call (this, method, value);
 			return result == null ? null : Engine.StartRoutine (this, methodName, (IEnumerator)result);
 		}
 
@@ -156,8 +155,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
-
-		public GameObject (string name) : this (name, false) { }
 
 		internal GameObject (string name, bool asset)
 		{
@@ -236,7 +233,7 @@ namespace UnityEngine
 					if (method == null)
 						continue;
 					received = true;
-					object result = Engine.Call (mb, method, parameter, hasValue);
+					object result = Engine.Call (mb, method, parameter);
 					if (result is IEnumerator routine)
 						Engine.StartRoutine (mb, methodName, routine);
 				}

@@ -53,7 +53,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		readonly string text;
-		public TextAsset () { }
 		internal TextAsset (string text) { this.text = text; }
 		public override string ToString () { return text; }
 	}
