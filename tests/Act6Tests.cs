@@ -1,6 +1,5 @@
 // Act 6, the chapel (progress 36 to 51): the road, the chapel outside, the window, inside, the altar,
 // the kitchen, the barracks, the closet, and the car's trunk that gives the crowbar in this act.
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
